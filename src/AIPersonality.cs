@@ -5,8 +5,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.Storage;
 
 
 namespace Saucers
@@ -29,7 +27,13 @@ namespace Saucers
             fireMissiles,
             comboMissiles,
             comboPhaseMissiles,
-            
+
+            // The range bands that AISpriteObject.testRanges returns; full is 99, no band.
+            close = 0,
+            DR = 1,
+            shortRange = 2,
+            longRange = 3,
+            full = 99,
         }
 
         public enum AttitudeType

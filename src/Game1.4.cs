@@ -691,22 +691,22 @@ namespace Saucers
                         }
                         player[i].recycleTorps--;
                         if (player[i].recycleTorps < 0.0)
-                            player[i].recycleTorps = 0.0f;
+                            player[i].recycleTorps = 0;
                         player[i].recycleBombs--;
                         if (player[i].recycleBombs < 0.0)
-                            player[i].recycleBombs = 0.0f;
+                            player[i].recycleBombs = 0;
                         player[i].recycleLaser--;
                         if (player[i].recycleLaser < 0.0)
-                            player[i].recycleLaser = 0.0f;
+                            player[i].recycleLaser = 0;
                         player[i].recycleRay--;
                         // While the death ray is selected, recycleRay is not clamped and keeps
                         // falling below zero. The zero floor applies only to the other weapons.
                         if ((player[i].weaponType != WeaponType.DeathRay) && player[i].recycleRay < 0.0)
-                            player[i].recycleRay = 0.0f;
+                            player[i].recycleRay = 0;
 
                         player[i].immune--;
                         if (player[i].immune < 0.0)
-                            player[i].immune = 0.0f;
+                            player[i].immune = 0;
                         player[i].timeToRecoverA--;
                         if (player[i].timeToRecoverA < 0)
                         {

@@ -34,6 +34,7 @@ namespace Saucers
         const float thrust = 0.05f;
         const float stdSpeed = 2.5f;
         const int maxAIs = 40;
+        const int maxAI = maxAIs;
         const int maxSelectors = 9;
         const float platformScale = 1.0f;            // Defines how much to scale the selection platform.
         const float gameScale = 0.5f;                // Defines how much to scale the Saucer size
@@ -51,6 +52,8 @@ namespace Saucers
         const int missileRecycle = 120;
         const int maxActive = 50;
         const int maxLaserSpread = 6;
+        const int maxLaser = maxLaserSpread;
+        const int maxDRZone = 7;
         const float laserAngle = 0.25f;
         const int numSaucerParts = 69;            // There are 69 parts defining the Saucers
         const int damageHitShip = 1;
