@@ -144,7 +144,7 @@ namespace Saucers
             moon.owner = random.Next(maxMoons);
             moon.sprite = moonTexture[moon.owner];
             moon.reCenter();
-            float orbit = 260 * scale;
+            float orbit = 300 * scale;
             moon.location = planet.location - new Vector2(0, orbit);
             moon.velocity = new Vector2((float)Math.Sqrt(planet.mass / 1750 * orbit), 0);
             moon.rotation = 0;
@@ -225,7 +225,7 @@ namespace Saucers
             }
             AISpriteObject ai = playerAI[roundNumber - 1];
             ai.alive = true;
-            ai.location = scaleXY(new Vector2(640, 80));
+            ai.location = scaleXY(new Vector2(1100, 360));
             playerAIInventory[ai.owner].energy = ai.batteryLevelSize * 7 - 1;
             playerAIInventory[ai.owner].energyLevel = 6;
             playerAIInventory[ai.owner].lastEnergyLevel = 6;
