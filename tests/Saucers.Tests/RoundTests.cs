@@ -47,7 +47,9 @@ namespace Saucers.Tests
             h.Player(0).location = planet.location - new Vector2(planet.boundingSphere.Radius, 0);
             h.Frame();
             Assert.Equal(before - h.Get<int>("damageHitPlanet"), h.PlayerInventory(0).energy, 1);
-            Assert.False(h.Player(0).boundingSphere.Intersects(planet.boundingSphere));
+            // The saucer is put back just outside the planet, moving away from it.
+            Assert.True(Vector2.Distance(h.Player(0).location, planet.location) > planet.boundingSphere.Radius + h.Player(0).boundingSphere.Radius);
+            Assert.True(h.Player(0).velocity.X < 0);
         }
 
         [Fact]
