@@ -34,6 +34,8 @@ namespace Saucers.Tests
         GameHarness(int padCount)
         {
             Game = new Game1();
+            // One frame is one update, however long the machine takes for it.
+            Game.IsFixedTimeStep = false;
             pads = new IntPtr[padCount];
             for (int p = 0; p < padCount; p++)
                 pads[p] = SDL_JoystickOpen(SDL_JoystickAttachVirtual(1, 6, 15, 0));
