@@ -671,11 +671,11 @@ namespace Saucers
                                 {
                                     case objectType.Alien:
                                         drZone[i, j].release(playerAlien[enemy]);
-                                        drZone[i, 0].capture(playerAlien[enemy], objectType.Alien, i);
+                                        drZone[i, 0].capture(playerAlien[enemy], objectType.Alien, enemy);
                                         break;
                                     case objectType.Pet:
                                         drZone[i, j].release(playerPet[enemy]);
-                                        drZone[i, 0].capture(playerPet[enemy], objectType.Pet, i);
+                                        drZone[i, 0].capture(playerPet[enemy], objectType.Pet, enemy);
                                         break;
                                     case objectType.Part:
                                         drZone[i, j].release(ordinance[enemy, release]);
@@ -683,7 +683,7 @@ namespace Saucers
                                         break;
                                     case objectType.AI:
                                         drZone[i, j].release(playerAI[enemy]);
-                                        drZone[i, 0].capture(playerAI[enemy], objectType.AI, i);
+                                        drZone[i, 0].capture(playerAI[enemy], objectType.AI, enemy);
                                         break;
                                 }
                                 break;

@@ -153,6 +153,27 @@ namespace Saucers.Tests
         }
 
         [Fact]
+        public void WhatMovesIntoTheBigZoneIsWhatItLetsGoOf()
+        {
+            var h = GameHarness.NewGame();
+            DRZone[,] zones = h.Get<DRZone[,]>("drZone");
+            SpriteObject alien = h.Get<SpriteObject[]>("playerAlien")[1];
+            alien.sprite = h.Get<Microsoft.Xna.Framework.Graphics.Texture2D[]>("selectorAlien")[1];
+            alien.alive = true;
+            h.Press(0, GameHarness.Y);
+            h.Axis(0, GameHarness.RightX, 1f);
+            h.Frame(3);
+            zones[0, 3].capture(alien, objectType.Alien, 1);
+            h.Frame();
+            Assert.Equal(objectType.Alien, zones[0, 0].capturedObject);
+            Assert.Equal(0, alien.capturedByZone);
+
+            h.Axis(0, GameHarness.RightX, 0f);
+            h.Frame();
+            Assert.False(alien.captured);
+        }
+
+        [Fact]
         public void AHitTakesALitRayAwayButNotADarkOne()
         {
             var h = GameHarness.NewGame();
