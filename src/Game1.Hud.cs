@@ -11,30 +11,81 @@ namespace Saucers
 
         private void setupBHPath(int p)
         {
+            // The ship comes back out of the middle of the hole and glides at its animSpeed (10)
+            // out to a random point 200 away, where the hole's shrinking ends, so it is full size
+            // again as the path ends. inBlackHole is set again for the way out (a parked ship
+            // loses it on its first frame in limbo, as it is not animating), so the path is not
+            // cut short, the ship spins, and it is fired off when the path ends.
+            float exitAngle = (float)(random.NextDouble() * MathHelper.TwoPi);
+            player[p].inBlackHole = true;
+            player[p].location = planet.location;
+            player[p].velocity = Vector2.Zero;
+            player[p].animLocation = planet.location + new Vector2((float)Math.Cos(exitAngle), (float)Math.Sin(exitAngle)) * 200;
+            player[p].animate = AnimType.Path;
         }
 
+        // hud_edge is a point in the HUD image (pivot 217, 227), which is drawn at the mount
+        // point. Each icon hangs centred under it, and hud_edge moves down by the icon's height
+        // in that image, so the icons placed in one frame stack in a column.
         private void setHudIcon_battery(int p, ref Vector2 mountingPoint, ref Vector2 hud_edge)
         {
+            float height = playerSheild[p].sprite.Height * playerSheild[p].scale.Y / hud[p].scale.Y;
+            playerSheild[p].location = player[p].location + mountingPoint + (hud_edge + new Vector2(0, height / 2) - hud[p].center) * hud[p].scale;
+            playerSheild[p].alive = true;
+            hud_edge.Y += height;
         }
 
         private void setHudIcon_score(int p, ref Vector2 mountingPoint, ref Vector2 hud_edge)
         {
+            float height = playerScore[p].sprite.Height * playerScore[p].scale.Y / hud[p].scale.Y;
+            playerScore[p].location = player[p].location + mountingPoint + (hud_edge + new Vector2(0, height / 2) - hud[p].center) * hud[p].scale;
+            playerScore[p].alive = true;
+            hud_edge.Y += height;
         }
 
         private void setHudIcon_phase(int p, ref Vector2 mountingPoint, ref Vector2 hud_edge)
         {
+            float height = playerBomb[p, 0].sprite.Height * playerBomb[p, 0].scale.Y / hud[p].scale.Y;
+            playerBomb[p, 0].location = player[p].location + mountingPoint + (hud_edge + new Vector2(0, height / 2) - hud[p].center) * hud[p].scale;
+            playerBomb[p, 0].alive = true;
+            hud_edge.Y += height;
         }
 
         private void setHudIcon_laser(int p, ref Vector2 mountingPoint, ref Vector2 hud_edge)
         {
+            float height = playerLaser[p, 0].sprite.Height * playerLaser[p, 0].scale.Y / hud[p].scale.Y;
+            playerLaser[p, 0].location = player[p].location + mountingPoint + (hud_edge + new Vector2(0, height / 2) - hud[p].center) * hud[p].scale;
+            playerLaser[p, 0].alive = true;
+            hud_edge.Y += height;
         }
 
         private void setHudIcon_photon(int p, ref Vector2 mountingPoint, ref Vector2 hud_edge)
         {
+            float height = playerTorpedo[p, 0].sprite.Height * playerTorpedo[p, 0].scale.Y / hud[p].scale.Y;
+            playerTorpedo[p, 0].location = player[p].location + mountingPoint + (hud_edge + new Vector2(0, height / 2) - hud[p].center) * hud[p].scale;
+            playerTorpedo[p, 0].alive = true;
+            hud_edge.Y += height;
         }
 
         private void updateInventoryIcons()
         {
+            for (int p = 0; p < 4; p++)
+            {
+                // Level N shows the art LoadContent loaded from the _N file. The photon and laser
+                // icons are slot 0 of their level sprites, so the level 1 art they held is gone
+                // once a higher level is shown; Content gives the same loaded texture back. The
+                // score tops out at the last number graphic, as on the winner's medals.
+                playerSheild[p].sprite = fuelIcon[playerInventory[p].energyLevel];
+                playerScore[p].sprite = num[Math.Min(playerInventory[p].points, maxNums - 1)].sprite;
+                playerBomb[p, 0].sprite = phaseIcon[bombWeaponLevel[p] - 1];
+                playerLaser[p, 0].sprite = Content.Load<Texture2D>("Images/laser_" + laserWeaponLevel[p]);
+                playerTorpedo[p, 0].sprite = Content.Load<Texture2D>("Images/photon_" + torpWeaponLevel[p]);
+                playerSheild[p].reCenter();
+                playerScore[p].reCenter();
+                playerBomb[p, 0].reCenter();
+                playerLaser[p, 0].reCenter();
+                playerTorpedo[p, 0].reCenter();
+            }
         }
     }
 }
