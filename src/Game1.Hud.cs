@@ -27,44 +27,37 @@ namespace Saucers
         // hud_edge is a point in the HUD image (pivot 217, 227), which is drawn at the mount
         // point. Each icon hangs centred under it, and hud_edge moves down by the icon's height
         // in that image, so the icons placed in one frame stack in a column.
+        private void setHudIcon(int p, SpriteObject icon, ref Vector2 mountingPoint, ref Vector2 hud_edge)
+        {
+            float height = icon.sprite.Height * icon.scale.Y / hud[p].scale.Y;
+            icon.location = player[p].location + mountingPoint + (hud_edge + new Vector2(0, height / 2) - hud[p].center) * hud[p].scale;
+            icon.alive = true;
+            hud_edge.Y += height;
+        }
+
         private void setHudIcon_battery(int p, ref Vector2 mountingPoint, ref Vector2 hud_edge)
         {
-            float height = playerSheild[p].sprite.Height * playerSheild[p].scale.Y / hud[p].scale.Y;
-            playerSheild[p].location = player[p].location + mountingPoint + (hud_edge + new Vector2(0, height / 2) - hud[p].center) * hud[p].scale;
-            playerSheild[p].alive = true;
-            hud_edge.Y += height;
+            setHudIcon(p, playerSheild[p], ref mountingPoint, ref hud_edge);
         }
 
         private void setHudIcon_score(int p, ref Vector2 mountingPoint, ref Vector2 hud_edge)
         {
-            float height = playerScore[p].sprite.Height * playerScore[p].scale.Y / hud[p].scale.Y;
-            playerScore[p].location = player[p].location + mountingPoint + (hud_edge + new Vector2(0, height / 2) - hud[p].center) * hud[p].scale;
-            playerScore[p].alive = true;
-            hud_edge.Y += height;
+            setHudIcon(p, playerScore[p], ref mountingPoint, ref hud_edge);
         }
 
         private void setHudIcon_phase(int p, ref Vector2 mountingPoint, ref Vector2 hud_edge)
         {
-            float height = playerBomb[p, 0].sprite.Height * playerBomb[p, 0].scale.Y / hud[p].scale.Y;
-            playerBomb[p, 0].location = player[p].location + mountingPoint + (hud_edge + new Vector2(0, height / 2) - hud[p].center) * hud[p].scale;
-            playerBomb[p, 0].alive = true;
-            hud_edge.Y += height;
+            setHudIcon(p, playerBomb[p, 0], ref mountingPoint, ref hud_edge);
         }
 
         private void setHudIcon_laser(int p, ref Vector2 mountingPoint, ref Vector2 hud_edge)
         {
-            float height = playerLaser[p, 0].sprite.Height * playerLaser[p, 0].scale.Y / hud[p].scale.Y;
-            playerLaser[p, 0].location = player[p].location + mountingPoint + (hud_edge + new Vector2(0, height / 2) - hud[p].center) * hud[p].scale;
-            playerLaser[p, 0].alive = true;
-            hud_edge.Y += height;
+            setHudIcon(p, playerLaser[p, 0], ref mountingPoint, ref hud_edge);
         }
 
         private void setHudIcon_photon(int p, ref Vector2 mountingPoint, ref Vector2 hud_edge)
         {
-            float height = playerTorpedo[p, 0].sprite.Height * playerTorpedo[p, 0].scale.Y / hud[p].scale.Y;
-            playerTorpedo[p, 0].location = player[p].location + mountingPoint + (hud_edge + new Vector2(0, height / 2) - hud[p].center) * hud[p].scale;
-            playerTorpedo[p, 0].alive = true;
-            hud_edge.Y += height;
+            setHudIcon(p, playerTorpedo[p, 0], ref mountingPoint, ref hud_edge);
         }
 
         private void updateInventoryIcons()
