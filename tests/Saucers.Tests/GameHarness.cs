@@ -50,8 +50,9 @@ namespace Saucers.Tests
         {
             if (shared == null)
                 shared = new GameHarness(1);
+            // A virtual pad's trigger reads half pressed at 0: it rests at -1.
             for (int axis = 0; axis < 6; axis++)
-                shared.Axis(0, axis, 0);
+                shared.Axis(0, axis, axis < TriggerLeft ? 0 : -1);
             for (int button = 0; button < 15; button++)
                 shared.Button(0, button, false);
             Guide.IsTrialMode = true;
