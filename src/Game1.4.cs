@@ -1817,8 +1817,9 @@ namespace Saucers
                         {
                             ordinance[i, j].bounced = false;
                         }
-                        // Index 8 ordinance never checks against AI saucers.
-                        if (ordinance[i, j].alive && i != 8)
+                        // Only the rows of players and their parts (0-7) hit AI saucers. Rows 8 and
+                        // up are the computers' own shots, fired from inside the shooter's sphere.
+                        if (ordinance[i, j].alive && i < 8)
                         {
                             for (k = 0; k < 40; k++)
                             {
