@@ -63,7 +63,7 @@ namespace Saucers
                 }
                 for (j = 0; j < AIlaserSpread[ai]; j++)
                 {
-                    fireLaser(i, j, laser[i, j], true, false);
+                    fireLaser(i, j, laser[i, j], false, false);
                 }
             }
             if (((behavior == AIPersonality.BehaviorType.fireTorps) || (behavior == AIPersonality.BehaviorType.comboMissiles))

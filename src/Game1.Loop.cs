@@ -344,10 +344,12 @@ namespace Saucers
                 }
                 for (j = 0; j < 50; j++)
                     drawSprite(ordinance[i, j]);
+                // A reflection shows while its beam bounces off the planet.
                 for (j = 0; j < maxLaser; j++)
                 {
                     drawSprite(laser[i, j]);
-                    drawSprite(laserReflect[i, j]);
+                    if (laser[i, j].alive && laser[i, j].bounced)
+                        drawSprite(laserReflect[i, j]);
                 }
             }
             for (i = 0; i < maxAI; i++)

@@ -39,6 +39,19 @@ namespace Saucers.Tests
         }
 
         [Fact]
+        public void TheHuntersLaserDrainsAPlayerAtLongRange()
+        {
+            // Long range is the hunter's laser band until it engages and its bands move in.
+            var h = Round(2, new Vector2(550, 600));
+            float before = h.PlayerInventory(0).energy;
+            SpriteObject beam = h.Get<SpriteObject[,]>("laser")[9, 0];
+            for (int f = 0; f < 5 && !beam.alive; f++)
+                h.Frame();
+            Assert.True(beam.alive);
+            Assert.True(h.PlayerInventory(0).energy < before);
+        }
+
+        [Fact]
         public void AMissileTurnsTowardItsTarget()
         {
             var h = Round(4, new Vector2(520, 600));
