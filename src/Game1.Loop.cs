@@ -226,6 +226,7 @@ namespace Saucers
             AISpriteObject ai = playerAI[roundNumber - 1];
             ai.alive = true;
             ai.location = scaleXY(new Vector2(1100, 360));
+            ai.rotation = 0;
             playerAIInventory[ai.owner].energy = ai.batteryLevelSize * 7 - 1;
             playerAIInventory[ai.owner].energyLevel = 6;
             playerAIInventory[ai.owner].lastEnergyLevel = 6;

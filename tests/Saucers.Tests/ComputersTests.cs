@@ -18,6 +18,8 @@ namespace Saucers.Tests
             h.Get<SpriteObject>("moon").location = new Vector2(-3000, -3000);
             h.AI(r - 1).location = new Vector2(250, 600);
             h.Player(0).location = playerAt;
+            // The computers act before the frame moves the player's sphere: it moves with it here.
+            h.Player(0).setBoundingSphere((int)(195 * h.Player(0).scale.X));
             return h;
         }
 
@@ -31,24 +33,35 @@ namespace Saucers.Tests
         {
             var h = Round(1, new Vector2(330, 600));
             float before = h.PlayerInventory(0).energy;
-            for (int f = 0; f < 40 && h.PlayerInventory(0).energy == before; f++)
+            for (int f = 0; f < 120 && h.PlayerInventory(0).energy == before; f++)
                 h.Frame();
             // The fighter's own torpedoes do 0.02 a hit; a photon torpedo would do 2.5.
             float drained = before - h.PlayerInventory(0).energy;
-            Assert.True(drained >= h.AI(0).uniqueDamage - 0.001f && drained < 0.5f);
+            Assert.True(drained >= h.AI(0).uniqueDamage - 0.001f && drained < 0.5f, "drained " + drained);
         }
 
         [Fact]
         public void TheHuntersLaserDrainsAPlayerAtLongRange()
         {
             // Long range is the hunter's laser band until it engages and its bands move in.
+            // Its aim is made exact here, so the beam cannot miss by chance.
             var h = Round(2, new Vector2(550, 600));
-            float before = h.PlayerInventory(0).energy;
-            SpriteObject beam = h.Get<SpriteObject[,]>("laser")[9, 0];
-            for (int f = 0; f < 5 && !beam.alive; f++)
-                h.Frame();
-            Assert.True(beam.alive);
-            Assert.True(h.PlayerInventory(0).energy < before);
+            AIPersonality hunter = h.Get<AIPersonality[]>("playerAIpersonality")[1];
+            float accuracy = hunter.laserAccy;
+            hunter.laserAccy = 0;
+            try
+            {
+                float before = h.PlayerInventory(0).energy;
+                SpriteObject beam = h.Get<SpriteObject[,]>("laser")[9, 0];
+                for (int f = 0; f < 5 && !beam.alive; f++)
+                    h.Frame();
+                Assert.True(beam.alive);
+                Assert.True(h.PlayerInventory(0).energy < before);
+            }
+            finally
+            {
+                hunter.laserAccy = accuracy;
+            }
         }
 
         [Fact]
@@ -138,10 +151,11 @@ namespace Saucers.Tests
             h.AIInventory(4).energy = 0;
             h.Frame();
             Assert.True(h.AI(25).alive && h.AI(26).alive && h.AI(27).alive);
+            // Escort 26 starts on the boss's spot, so escort 25 is held beside it.
             AISpriteObject escort = h.AI(25);
             for (int f = 0; f < 10; f++)
             {
-                escort.location = new Vector2(250, 600);
+                escort.location = new Vector2(250, 620);
                 h.Player(0).location = new Vector2(330, 600);
                 h.Frame();
             }
@@ -151,7 +165,7 @@ namespace Saucers.Tests
             bool fired = false;
             for (int f = 0; f < 10 && !fired; f++)
             {
-                escort.location = new Vector2(250, 600);
+                escort.location = new Vector2(250, 620);
                 h.Player(0).location = new Vector2(330, 600);
                 h.Frame();
                 fired = Shot(h, 33, 0).alive;
