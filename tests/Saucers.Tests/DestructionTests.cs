@@ -8,8 +8,7 @@ namespace Saucers.Tests
     {
         /// <summary>
         /// Round one again with player 1 (no pad) in it too, so that it goes on when player 0
-        /// dies. Its computer starts touching the moon, which drains it within a few frames, so
-        /// it is moved below the planet, away from everything.
+        /// dies. Its computer is moved below the planet, away from everything.
         /// </summary>
         static GameHarness TwoPlayerRound()
         {

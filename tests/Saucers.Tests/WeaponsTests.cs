@@ -15,8 +15,7 @@ namespace Saucers.Tests
             return beam.location + new Vector2(beam.ray.Direction.X, beam.ray.Direction.Y) * beam.scale.X;
         }
 
-        // Every round's computer starts on the moon and would lose its battery to it in a few
-        // frames, so the moon is moved away and the battery refilled.
+        // The moon is moved out of the beams' way and the computer's battery kept full.
         static GameHarness NewGameWithTheMoonAway()
         {
             var h = GameHarness.NewGame();
