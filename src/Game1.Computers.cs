@@ -222,14 +222,7 @@ namespace Saucers
         private void constrainAIToScreen(AISpriteObject ai)
         {
             // At the screen edge a saucer gets the players' fixed bounce speed back inward.
-            if (ai.location.X > (GraphicsDevice.Viewport.Width - edge))
-                ai.velocity.X = -bounce;
-            else if (ai.location.X < edge)
-                ai.velocity.X = bounce;
-            if (ai.location.Y > (GraphicsDevice.Viewport.Height - edge))
-                ai.velocity.Y = -bounce;
-            else if (ai.location.Y < edge)
-                ai.velocity.Y = bounce;
+            constrainToScreen(ai);
         }
 
         private void setAIHudIcon_battery(int ai, ref Vector2 mountingPoint, ref Vector2 hudStart)
