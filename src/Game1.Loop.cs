@@ -85,6 +85,8 @@ namespace Saucers
                 bombWeaponLevel[p] = 1;
                 laserWeaponLevel[p] = 1;
             }
+            // A phase bomb stuns for two seconds. A lone player's crashes cost more, and the
+            // computers' extra crash damage is divided among the players.
             stunTime = 120;
             damageHitPlanet = (numPlayers == 1) ? damageHitPlanetSingle : damageHitPlanetMulti;
             AIdamageFactor = numPlayers;
