@@ -83,20 +83,10 @@ namespace Saucers
                 {
                     if (!ordinance[i, j].alive)
                     {
-                        ordinance[i, j].weaponType = WeaponType.PhotonTorpedo;
-                        ordinance[i, j].sprite = unique ? playerAI[ai].uniqueWeaponSprite : photonAmmoImage;
-                        ordinance[i, j].mass = 250;
-                        ordinance[i, j].alive = true;
-                        ordinance[i, j].owner = ai;
-                        ordinance[i, j].location = playerAI[ai].location + mountingPoint;
-                        ordinance[i, j].velocity = ordinanceDir[i] * (unique ? playerAI[ai].uniqueVelocity : defaultSpeed) + playerAI[ai].velocity / 2f;
-                        ordinance[i, j].rotation = aim;
-                        ordinance[i, j].animRotation = 0;
-                        ordinance[i, j].tempVelocity.X = unique ? playerAI[ai].uniqueDamage : 5.5f - (AItorpWeaponLevel[ai] * .5f);
-                        ordinance[i, j].scale = Vector2.One * .5f;
-                        ordinance[i, j].tempVelocity.Y = 0.0f;
-                        ordinance[i, j].reCenter();
-                        ordinance[i, j].setBoundingSphere();
+                        launchAIShot(i, j, ai, WeaponType.PhotonTorpedo, unique ? playerAI[ai].uniqueWeaponSprite : photonAmmoImage,
+                            playerAI[ai].location + mountingPoint,
+                            ordinanceDir[i] * (unique ? playerAI[ai].uniqueVelocity : defaultSpeed) + playerAI[ai].velocity / 2f, aim,
+                            unique ? playerAI[ai].uniqueDamage : 5.5f - (AItorpWeaponLevel[ai] * .5f), 250);
                         sound = soundBank.GetCue(unique ? playerAI[ai].uniqueSound : "fire_photon_torpedo_01");
                         sound.Play();
                         break;
@@ -113,20 +103,11 @@ namespace Saucers
                 {
                     if (!ordinance[i, j].alive)
                     {
-                        ordinance[i, j].weaponType = WeaponType.PhaseBomb;
-                        ordinance[i, j].sprite = phaseAmmoImage;
-                        ordinance[i, j].mass = 250;
-                        ordinance[i, j].alive = true;
-                        ordinance[i, j].owner = ai;
-                        ordinance[i, j].location = playerAI[ai].location + mountingPoint;
-                        ordinance[i, j].velocity.X = (float)(Math.Cos(aim + (k - 2.0f) * thrust) * defaultSpeed + playerAI[ai].velocity.X / 3f);
-                        ordinance[i, j].velocity.Y = (float)(Math.Sin(aim + (k - 2.0f) * thrust) * defaultSpeed + playerAI[ai].velocity.Y / 3f);
+                        // A bomb keeps the slot's rotation and spins.
+                        launchAIShot(i, j, ai, WeaponType.PhaseBomb, phaseAmmoImage, playerAI[ai].location + mountingPoint,
+                            new Vector2((float)Math.Cos(aim + (k - 2.0f) * thrust), (float)Math.Sin(aim + (k - 2.0f) * thrust)) * defaultSpeed + playerAI[ai].velocity / 3f,
+                            ordinance[i, j].rotation, 0.0f, 250);
                         ordinance[i, j].animRotation = laserAngle;
-                        ordinance[i, j].tempVelocity.X = 0.0f;
-                        ordinance[i, j].scale = Vector2.One * .5f;
-                        ordinance[i, j].tempVelocity.Y = 0.0f;
-                        ordinance[i, j].reCenter();
-                        ordinance[i, j].setBoundingSphere();
                         k++;
                     }
                 }
@@ -144,30 +125,21 @@ namespace Saucers
                         // A plain missile is pulled toward its enemy at weight 60 for 250 frames.
                         // A unique one flies uniqueMissileLife frames at uniqueWeight, which an
                         // AccelMissile tightens as it flies.
-                        ordinance[i, j].weaponType = WeaponType.Missile;
-                        ordinance[i, j].mass = 250;
+                        WeaponType missile = WeaponType.Missile;
+                        float life = 250;
                         if (playerAI[ai].uniqueWeaponMissile)
                         {
-                            ordinance[i, j].weaponType = playerAI[ai].uniqueAccel ? WeaponType.AccelMissile : WeaponType.UniqueMissile;
-                            ordinance[i, j].mass = playerAI[ai].uniqueMissileLife;
+                            missile = playerAI[ai].uniqueAccel ? WeaponType.AccelMissile : WeaponType.UniqueMissile;
+                            life = playerAI[ai].uniqueMissileLife;
                         }
+                        launchAIShot(i, j, ai, missile, unique ? playerAI[ai].uniqueWeaponSprite : missile1, playerAI[ai].location + mountingPoint,
+                            ordinanceDir[i] * (unique ? playerAI[ai].uniqueVelocity : defaultSpeed), aim,
+                            unique ? playerAI[ai].uniqueDamage : damageMissile, life);
                         ordinance[i, j].uniqueWeight = playerAI[ai].uniqueMissileGravityWeight;
                         ordinance[i, j].enemy = p;
                         // Shots of a shooter (slots 8 and 16) fire torpedoes of their own.
                         ordinance[i, j].shootingOrdinance = playerAI[ai].shootingOrdinance;
                         ordinance[i, j].shootingFather = playerAI[ai].shootingFather;
-                        ordinance[i, j].sprite = unique ? playerAI[ai].uniqueWeaponSprite : missile1;
-                        ordinance[i, j].alive = true;
-                        ordinance[i, j].owner = ai;
-                        ordinance[i, j].location = playerAI[ai].location + mountingPoint;
-                        ordinance[i, j].velocity = ordinanceDir[i] * (unique ? playerAI[ai].uniqueVelocity : defaultSpeed);
-                        ordinance[i, j].rotation = aim;
-                        ordinance[i, j].animRotation = 0;
-                        ordinance[i, j].tempVelocity.X = unique ? playerAI[ai].uniqueDamage : damageMissile;
-                        ordinance[i, j].scale = Vector2.One * .5f;
-                        ordinance[i, j].tempVelocity.Y = 0.0f;
-                        ordinance[i, j].reCenter();
-                        ordinance[i, j].setBoundingSphere();
                         sound = soundBank.GetCue(unique ? playerAI[ai].uniqueSound : "fire_photon_torpedo_01");
                         sound.Play();
                         break;
@@ -190,26 +162,36 @@ namespace Saucers
                 {
                     float aim = TurnToFace(shooter.location, target.location, 0.0f, 10.0f) +
                         (float)(random.NextDouble() - 0.5) * father.aimingVariability;
-                    ordinance[i, j].weaponType = WeaponType.PhotonTorpedo;
-                    ordinance[i, j].sprite = photonAmmoImage;
-                    ordinance[i, j].mass = 250;
-                    ordinance[i, j].alive = true;
-                    ordinance[i, j].owner = shooter.owner;
-                    ordinance[i, j].location = shooter.location;
-                    ordinance[i, j].velocity = new Vector2((float)Math.Cos(aim), (float)Math.Sin(aim)) * 8.0f;
-                    ordinance[i, j].rotation = aim;
-                    ordinance[i, j].animRotation = 0;
-                    ordinance[i, j].tempVelocity.X = 5.5f - (AItorpWeaponLevel[shooter.owner] * .5f);
-                    ordinance[i, j].scale = Vector2.One * .5f;
-                    ordinance[i, j].tempVelocity.Y = 0.0f;
-                    ordinance[i, j].reCenter();
-                    ordinance[i, j].setBoundingSphere();
+                    launchAIShot(i, j, shooter.owner, WeaponType.PhotonTorpedo, photonAmmoImage, shooter.location,
+                        new Vector2((float)Math.Cos(aim), (float)Math.Sin(aim)) * 8.0f, aim, 5.5f - (AItorpWeaponLevel[shooter.owner] * .5f), 250);
                     Cue sound;
                     sound = soundBank.GetCue("fire_photon_torpedo_01");
                     sound.Play();
                     break;
                 }
             }
+        }
+
+        /// <summary>
+        /// Shot j of row i, fired by computer owner: a half-size shot of that art doing damage
+        /// (tempVelocity.X) to what it hits, for life frames (mass).
+        /// </summary>
+        private void launchAIShot(int i, int j, int owner, WeaponType type, Texture2D sprite, Vector2 location, Vector2 velocity,
+            float rotation, float damage, float life)
+        {
+            ordinance[i, j].weaponType = type;
+            ordinance[i, j].sprite = sprite;
+            ordinance[i, j].mass = life;
+            ordinance[i, j].alive = true;
+            ordinance[i, j].owner = owner;
+            ordinance[i, j].location = location;
+            ordinance[i, j].velocity = velocity;
+            ordinance[i, j].rotation = rotation;
+            ordinance[i, j].animRotation = 0;
+            ordinance[i, j].tempVelocity = new Vector2(damage, 0.0f);
+            ordinance[i, j].scale = Vector2.One * .5f;
+            ordinance[i, j].reCenter();
+            ordinance[i, j].setBoundingSphere();
         }
 
         private void releaseAIifCaptured(int ai)
