@@ -46,26 +46,22 @@ namespace Saucers
             // A computer's call passes 3 for the parts' row only.
             if (saucer == player[p])
             {
-                playerAlien[p].sprite = selectorAlien[p];
-                playerAlien[p].reCenter();
-                playerAlienBubble[p].sprite = selectorAlienBubble[p];
-                playerAlienBubble[p].scale = new Vector2(0.1f, 0.1f) * scale;
-                playerAlienBubble[p].animate = AnimType.Grow;
-                playerAlienBubble[p].alive = true;
-                playerMessageTimer[p + 4].SecondsUntilExpire = 3;
-                playerMessageTimer[p + 4].Start();
+                showEscaped(playerAlien[p], selectorAlien[p], playerAlienBubble[p], selectorAlienBubble[p], playerMessageTimer[p + 4]);
                 if (playerPet[p].alive)
-                {
-                    playerPet[p].sprite = selectorPet[p];
-                    playerPet[p].reCenter();
-                    playerPetBubble[p].sprite = selectorPetBubble[p];
-                    playerPetBubble[p].scale = new Vector2(0.1f, 0.1f) * scale;
-                    playerPetBubble[p].animate = AnimType.Grow;
-                    playerPetBubble[p].alive = true;
-                    playerMessageTimer[p + 8].SecondsUntilExpire = 3;
-                    playerMessageTimer[p + 8].Start();
-                }
+                    showEscaped(playerPet[p], selectorPet[p], playerPetBubble[p], selectorPetBubble[p], playerMessageTimer[p + 8]);
             }
+        }
+
+        private void showEscaped(SpriteObject escaped, Texture2D art, SpriteObject bubble, Texture2D bubbleArt, Timer bubbleTimer)
+        {
+            escaped.sprite = art;
+            escaped.reCenter();
+            bubble.sprite = bubbleArt;
+            bubble.scale = new Vector2(0.1f, 0.1f) * scale;
+            bubble.animate = AnimType.Grow;
+            bubble.alive = true;
+            bubbleTimer.SecondsUntilExpire = 3;
+            bubbleTimer.Start();
         }
 
         private void checkCollisionAliensPets(int row, int slot, int p)
