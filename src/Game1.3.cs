@@ -115,7 +115,7 @@ using System.IO.IsolatedStorage;
             // follows that constant.
             playerAI[5].setRanges(50, maxWinnerStars, 250, 350, 950, 1100);
             playerAI[5].batteryLevelSize = 16;
-            playerAI[1].aimingVariability = 1f;
+            playerAI[5].aimingVariability = 1f;
             AIWeaponLevels[5] = new Vector3(1, 5, 3);
 
             //battleship behaviors and stats  

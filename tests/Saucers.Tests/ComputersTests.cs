@@ -41,6 +41,23 @@ namespace Saucers.Tests
         }
 
         [Fact]
+        public void TheCruiserSpreadsItsTorpedoesByItsOwnAim()
+        {
+            // The cruiser aims up to half a radian off; the default would keep it within 0.15.
+            var h = Round(6, new Vector2(650, 600));
+            float widest = 0;
+            for (int shot = 0; shot < 60; shot++)
+            {
+                h.Call("actAI", AIPersonality.BehaviorType.fireTorps, 5, 0);
+                Vector2 from = h.AI(5).location + h.Get<Vector2>("mountingPoint");
+                Vector2 dir = h.Get<Vector2[]>("ordinanceDir")[13];
+                float off = MathHelper.WrapAngle((float)(Math.Atan2(dir.Y, dir.X) - Math.Atan2(600 - from.Y, 650 - from.X)));
+                widest = Math.Max(widest, Math.Abs(off));
+            }
+            Assert.InRange(widest, 0.2f, 0.5f);
+        }
+
+        [Fact]
         public void TheHuntersLaserDrainsAPlayerAtLongRange()
         {
             // Long range is the hunter's laser band until it engages and its bands move in.
