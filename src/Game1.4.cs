@@ -2148,16 +2148,15 @@ namespace Saucers
                     }
                 }
 
-                // Only players who are playing but dead are scanned here, stepping over a live or
-                // absent index once. Shots from other players' slots (pp) that hit this player's
+                // Only players who are playing but dead are scanned here; live or absent ones are
+                // skipped. Shots from other players' slots (pp) that hit this player's
                 // 4-7 slot parts reduce the part's animRate by the shot damage, and the part is
                 // destroyed at 0 or below.
                 for (p = 0; p < 4; p++)
                 {
                     if (!player[p].playing || player[p].alive)
                     {
-                        p++;
-                        if (p > 3) break;
+                        continue;
                     }
                     for (pp = 0; pp < 4; pp++)
                     {
@@ -2191,7 +2190,6 @@ namespace Saucers
                                     }
                                 }
                             }
-                            else j = 50;
                         }
                     }
                 }

@@ -52,6 +52,31 @@ namespace Saucers.Tests
         }
 
         [Fact]
+        public void AnotherPlayersShotBehindASpentOneStillHitsAWreckPart()
+        {
+            var h = TwoPlayerRound();
+            h.PlayerInventory(0).energy = 0;
+            h.Frame();
+            SpriteObject[,] ordinance = h.Get<SpriteObject[,]>("ordinance");
+            SpriteObject part = ordinance[4, 0];
+            part.location = new Vector2(400, 650);
+            part.velocity = Vector2.Zero;
+            // Player 1's first shot is spent; its second is alive on the part.
+            ordinance[1, 0].alive = false;
+            SpriteObject shot = ordinance[1, 1];
+            shot.alive = true;
+            shot.weaponType = WeaponType.PhotonTorpedo;
+            shot.location = part.location;
+            shot.velocity = Vector2.Zero;
+            shot.tempVelocity = new Vector2(5, 0);
+            shot.scale = Vector2.One * .5f;
+            shot.mass = 250;
+            h.Frame();
+            Assert.False(shot.alive);
+            Assert.Equal(5, part.animRate);
+        }
+
+        [Fact]
         public void AnEscapedAlienFollowsItsPlayersStickAndStaysOnScreen()
         {
             var h = TwoPlayerRound();
