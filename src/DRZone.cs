@@ -132,7 +132,7 @@ namespace Saucers
         {
             // An object already held by another zone is left alone; re-capturing by the same zone
             // just refreshes its position.
-            if (!enemy.captured || enemy.capturedByZone == this.priority)
+            if (!enemy.captured || (enemy.capturedByZone == this.priority && enemy.enemy == this.owner))
             {
                 enemy.captured = true;
                 enemy.enemy = this.owner;
