@@ -1233,7 +1233,7 @@ namespace Saucers
             messageStart.reCenter(scale);
             // The press-start prompt sits 220 pixels in from the right edge of the reference
             // width, mirroring the AI prompt 220 pixels from the left.
-            messageStart.location = scaleXY(new Vector2(screenSize.X - 220, 663));
+            messageStart.location = scaleXY(new Vector2(1280 - 220, 663));
             messageStart.animate = AnimType.None;
             messageStart.rotation = -.05f;
             messageStart.animRate = 3;

@@ -46,7 +46,7 @@ namespace Saucers
                         {
                             playerAlien[j].velocity.X += 0.025f * GamePad.GetState(playerIndex[j]).ThumbSticks.Left.X;
                             playerAlien[j].velocity.Y += 0.025f * -GamePad.GetState(playerIndex[j]).ThumbSticks.Left.Y;
-                            playerAlien[j].pilotDir = new Vector2(thrust * GamePad.GetState(playerIndex[j]).ThumbSticks.Left.X, 0.025f * -GamePad.GetState(playerIndex[j]).ThumbSticks.Left.Y);
+                            playerAlien[j].pilotDir = new Vector2(0.025f * GamePad.GetState(playerIndex[j]).ThumbSticks.Left.X, 0.025f * -GamePad.GetState(playerIndex[j]).ThumbSticks.Left.Y);
                         }
                     }
                 }
@@ -57,7 +57,7 @@ namespace Saucers
                     screenTimer.SecondsUntilExpire = 5;
                     screenTimer.Start();
                     roundSign.scale = Vector2.One;
-                    roundSign.location = scaleXY(new Vector2((int)(GraphicsDevice.Viewport.Width / 2), (int)(GraphicsDevice.Viewport.Height / 8)));
+                    roundSign.location = new Vector2((int)(GraphicsDevice.Viewport.Width / 2), (int)(GraphicsDevice.Viewport.Height / 8));
                     roundSign.alive = true;
                     roundSign.animate = AnimType.Pulse;
                     // The two digits show "round X of Y"; num is indexed directly by these counts.

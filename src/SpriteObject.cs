@@ -402,11 +402,11 @@ namespace Saucers
                             // is more than one step away. When it is within a step, the location
                             // snaps exactly onto animLocation, so the glide ends without
                             // overshoot.
-                            if (animLocation.X > location.X + speedX)
+                            if (animLocation.X > location.X + Math.Abs(speedX))
                             {
                                 location.X -= speedX;
                             }
-                            else if (animLocation.X < location.X - speedX)
+                            else if (animLocation.X < location.X - Math.Abs(speedX))
                             {
                                 location.X -= speedX;
                             }
@@ -416,11 +416,11 @@ namespace Saucers
                                 atX = true;
                             }
 
-                            if (animLocation.Y > location.Y + speedY)
+                            if (animLocation.Y > location.Y + Math.Abs(speedY))
                             {
                                 location.Y -= speedY;
                             }
-                            else if (animLocation.Y < location.Y - speedY)
+                            else if (animLocation.Y < location.Y - Math.Abs(speedY))
                             {
                                 location.Y -= speedY;
                             }
