@@ -210,13 +210,13 @@ namespace Saucers
             upgradeBackground = new SpriteObject(Content.Load<Texture2D>("Images/select_upgrades_background"), scale);
             selectBackground = new SpriteObject(Content.Load<Texture2D>("Images/select_saucer_background"), scale);
             selectBackground.reCenter(scale);
-            // The saucer select background is centered on the unscaled screen center. The upgrades
-            // background below uses the scaled center from scaleXY.
+            // The saucer select background is centered on the screen center, like the upgrades
+            // background below.
             selectBackground.location = screenCenter;
 
             selectUpgradesBackground = new SpriteObject(Content.Load<Texture2D>("Images/select_upgrades_background"), scale);
             selectUpgradesBackground.reCenter(scale);
-            selectUpgradesBackground.location = scaleXY(screenCenter);
+            selectUpgradesBackground.location = screenCenter;
 
             // paper and paper2 use the same background art so two copies can be drawn at once, for
             // example while one moves.
