@@ -194,12 +194,12 @@ namespace Saucers
                 playerPet[p].captured = false;
                 playerAlienBubble[p].alive = false;
                 playerPetBubble[p].alive = false;
-                hud[p].alive = false;
-                hud_battery[p].alive = false;
-                hud_laser[p].alive = false;
-                hud_phase[p].alive = false;
-                hud_photon[p].alive = false;
-                hud_score[p].alive = false;
+                // The panels are put away with their animation, so the next change pops them.
+                foreach (SpriteObject panel in new[] { hud[p], hud_battery[p], hud_laser[p], hud_phase[p], hud_photon[p], hud_score[p] })
+                {
+                    panel.alive = false;
+                    panel.animate = AnimType.None;
+                }
             }
             restarted = false;
             blackholeTimer1.Stop(); blackholeTimer1.Reset();

@@ -51,6 +51,10 @@ namespace Saucers.Tests
             Assert.Same(fuelIcon[6], battery.sprite);
             Assert.False(battery.alive);
 
+            // A panel still growing when a new game starts is put away with it for good.
+            h.PlayerInventory(0).energy = h.Player(0).batteryLevelSize + 5;
+            h.Frame();
+            h = GameHarness.NewGame();
             h.PlayerInventory(0).energy = 3 * h.Player(0).batteryLevelSize + 5;
             h.Frame(10);
             Assert.True(h.Get<SpriteObject[]>("hud_battery")[0].captured);
