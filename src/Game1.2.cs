@@ -61,12 +61,14 @@ namespace Saucers
             phaseIcon = new Texture2D[6];
             photonIcon = new Texture2D[6];
             laserIcon = new Texture2D[6];
-            // This loop fills fuel frames 0 to 5 and phase frames 1 to 6 into slots 0 to 5. The
-            // seventh fuel frame is loaded after the loop.
+            // This loop fills fuel frames 0 to 5 and phase, photon and laser frames 1 to 6 into
+            // slots 0 to 5. The seventh fuel frame is loaded after the loop.
             for (int icons = 0; icons < 6; icons++)
             {
                 fuelIcon[icons] = Content.Load<Texture2D>("Images/fuel_" + icons + "bar");
                 phaseIcon[icons] = Content.Load<Texture2D>("Images/phase_" + (icons + 1));
+                photonIcon[icons] = Content.Load<Texture2D>("Images/photon_" + (icons + 1));
+                laserIcon[icons] = Content.Load<Texture2D>("Images/laser_" + (icons + 1));
             }
             fuelIcon[6] = Content.Load<Texture2D>("Images/fuel_6bar");
             saucerImage = new Texture2D[9];

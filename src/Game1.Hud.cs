@@ -64,15 +64,13 @@ namespace Saucers
         {
             for (int p = 0; p < 4; p++)
             {
-                // Level N shows the art LoadContent loaded from the _N file. The photon and laser
-                // icons are slot 0 of their level sprites, so the level 1 art they held is gone
-                // once a higher level is shown; Content gives the same loaded texture back. The
-                // score tops out at the last number graphic, as on the winner's medals.
+                // Level N shows the art LoadContent loaded from the _N file. The score tops out at
+                // the last number graphic, as on the winner's medals.
                 playerSheild[p].sprite = fuelIcon[playerInventory[p].energyLevel];
                 playerScore[p].sprite = num[Math.Min(playerInventory[p].points, maxNums - 1)].sprite;
                 playerBomb[p, 0].sprite = phaseIcon[bombWeaponLevel[p] - 1];
-                playerLaser[p, 0].sprite = Content.Load<Texture2D>("Images/laser_" + laserWeaponLevel[p]);
-                playerTorpedo[p, 0].sprite = Content.Load<Texture2D>("Images/photon_" + torpWeaponLevel[p]);
+                playerLaser[p, 0].sprite = laserIcon[laserWeaponLevel[p] - 1];
+                playerTorpedo[p, 0].sprite = photonIcon[torpWeaponLevel[p] - 1];
                 playerSheild[p].reCenter();
                 playerScore[p].reCenter();
                 playerBomb[p, 0].reCenter();
