@@ -19,7 +19,7 @@ import sys
 SRC = os.path.join(os.path.dirname(os.path.abspath(__file__)), '..', 'src')
 NS = 'Microsoft.Xna.Framework.Content.'
 
-# Planet and moon (X, Y) specs, copied from planetSpecs / moonSpecs in src/Game1.2.cs,
+# Planet and moon (X, Y) specs, copied from planetSpecs / moonSpecs in src/Game1.Content.cs,
 # keyed by the file each texture slot loads. The texture is 2*X by 2*Y.
 ORB_SPECS = {
     'planet_01': (184, 131), 'planet_02': (186, 127), 'planet_03': (152, 64),
@@ -82,7 +82,7 @@ def const_int(src, name, default):
 
 def texture_names(src):
     names = set(re.findall(r'Content\.Load<Texture2D>\("Images/([^"]+)"\)', src))
-    # Names built in loops in Game1.2.cs, keyed by the literal prefix in the code.
+    # Names built in loops in Game1.Content.cs, keyed by the literal prefix in the code.
     looped = {
         'fuel_': ['fuel_%dbar' % i for i in range(7)],
         'phase_': ['phase_%d' % i for i in range(1, 7)],
