@@ -43,7 +43,7 @@ namespace Saucers
                     playerAIpersonality[ai].lasersTracking = p;
                     playerAI[ai].laserAccy = playerAIpersonality[ai].laserAccy;
                 }
-                playerAIpersonality[ai].laserCoolCount = minPhotonTorps;
+                playerAIpersonality[ai].laserCoolCount = 150;
                 playerAI[ai].laserAccy -= playerAI[ai].laserAccy / playerAIpersonality[ai].laserAccyDiv;
                 playerAI[ai].laserTargetLoc = player[p].location + playerAI[ai].laserAccy *
                     new Vector2((float)random.NextDouble() - 0.5f, (float)random.NextDouble() - 0.5f);
@@ -96,7 +96,7 @@ namespace Saucers
             if (((behavior == AIPersonality.BehaviorType.fireBombs) || (behavior == AIPersonality.BehaviorType.comboPhaseMissiles))
                 && (playerAI[ai].recycleBombs <= 0))
             {
-                // A volley of AIbombWeaponLevel phase bombs, fanned by (k - 2) * thrust radians as
+                // A volley of AIbombWeaponLevel phase bombs, fanned by (k - 2) * 0.05 radians as
                 // a player's are.
                 playerAI[ai].recycleBombs = playerAI[ai].bombRecycle;
                 for (j = 0, k = 0; (j < 50) && (k < AIbombWeaponLevel[ai]); j++)
@@ -105,9 +105,9 @@ namespace Saucers
                     {
                         // A bomb keeps the slot's rotation and spins.
                         launchAIShot(i, j, ai, WeaponType.PhaseBomb, phaseAmmoImage, playerAI[ai].location + mountingPoint,
-                            new Vector2((float)Math.Cos(aim + (k - 2.0f) * thrust), (float)Math.Sin(aim + (k - 2.0f) * thrust)) * defaultSpeed + playerAI[ai].velocity / 3f,
+                            new Vector2((float)Math.Cos(aim + (k - 2.0f) * 0.05f), (float)Math.Sin(aim + (k - 2.0f) * 0.05f)) * defaultSpeed + playerAI[ai].velocity / 3f,
                             ordinance[i, j].rotation, 0.0f, 250);
-                        ordinance[i, j].animRotation = laserAngle;
+                        ordinance[i, j].animRotation = 0.25f;
                         k++;
                     }
                 }

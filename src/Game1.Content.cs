@@ -125,9 +125,9 @@ namespace Saucers
             medal1Digits = new SpriteObject(Content.Load<Texture2D>("Images/0"), scale);
             medal2Digits = new SpriteObject(Content.Load<Texture2D>("Images/0"), scale);
             medal3Digits = new SpriteObject(Content.Load<Texture2D>("Images/0"), scale);
-            medal1Digits.scale = blackholeStartingSpin * Vector2.One;
-            medal2Digits.scale = laserAngle * Vector2.One;
-            medal3Digits.scale = laserAngle * Vector2.One;
+            medal1Digits.scale = 0.3f * Vector2.One;
+            medal2Digits.scale = 0.25f * Vector2.One;
+            medal3Digits.scale = 0.25f * Vector2.One;
             // These are fixed screen positions on the winner art, in the same pixel space as the
             // other hard-coded layout values.
             medal1Digits.location = new Vector2(769, 111);
@@ -379,9 +379,7 @@ namespace Saucers
             selectionGrid[6, 8] = scaleXY(new Vector2(768, 570));
             selectionGrid[7, 8] = scaleXY(new Vector2(828, 570));
             selectionGrid[8, 8] = scaleXY(new Vector2(887, 570));
-            // Planet art is indexed by planet type. Named constants fill some slots in place of
-            // literal numbers, so each must equal the index it replaces in the sequence, or one
-            // slot is loaded twice and another is left null.
+            // Planet art is indexed by planet type.
             planetTexture = new Texture2D[maxPlanets];
             planetTexture[0] = Content.Load<Texture2D>("Images/planet_01");
             planetTexture[1] = Content.Load<Texture2D>("Images/planet_02");
@@ -394,9 +392,8 @@ namespace Saucers
             planetTexture[8] = Content.Load<Texture2D>("Images/planet_09");
             // Slot 9 is the black hole, not a numbered planet, so from slot 10 the file numbers no
             // longer match the slot.
-            planetTexture[9] = Content.Load<Texture2D>("Images/black_hole");
-            // This constant fills the slot between 9 and 11.
-            planetTexture[damageHitPlanetMulti] = Content.Load<Texture2D>("Images/planet_10");
+            planetTexture[blackholePlanet] = Content.Load<Texture2D>("Images/black_hole");
+            planetTexture[10] = Content.Load<Texture2D>("Images/planet_10");
             planetTexture[11] = Content.Load<Texture2D>("Images/planet_11");
             planetTexture[12] = Content.Load<Texture2D>("Images/planet_12");
             planetTexture[13] = Content.Load<Texture2D>("Images/planet_13");
@@ -407,14 +404,13 @@ namespace Saucers
             planetTexture[18] = Content.Load<Texture2D>("Images/planet_18");
             planetTexture[19] = Content.Load<Texture2D>("Images/planet_19");
             planetTexture[20] = Content.Load<Texture2D>("Images/planet_20");
-            planetTexture[damageHitPlanetSingle] = Content.Load<Texture2D>("Images/planet_21");
+            planetTexture[21] = Content.Load<Texture2D>("Images/planet_21");
             planetTexture[towerPlanet] = Content.Load<Texture2D>("Images/planet_22");
             // The whirlpool slot sits among the numbered planets, so the file numbers after it are
             // one behind the slot.
             planetTexture[whirlyPlanet] = Content.Load<Texture2D>("Images/whirlpool");
-            planetTexture[maxStars] = Content.Load<Texture2D>("Images/planet_23");
-            planetTexture[maxRounds] = Content.Load<Texture2D>("Images/planet_24");
-            // Slot 26 is filled, so maxPlanets must be at least 27.
+            planetTexture[24] = Content.Load<Texture2D>("Images/planet_23");
+            planetTexture[25] = Content.Load<Texture2D>("Images/planet_24");
             planetTexture[26] = Content.Load<Texture2D>("Images/planet_25");
 
             planet = new SpriteObject(scale);
@@ -434,8 +430,8 @@ namespace Saucers
             planetSpecs[6] = new Vector3(66, 63, 57);
             planetSpecs[7] = new Vector3(96, 83, 76);
             planetSpecs[8] = new Vector3(67, 22, 12);
-            planetSpecs[9] = new Vector3(57, 57, 10);
-            planetSpecs[damageHitPlanetMulti] = new Vector3(106, 118, 53);
+            planetSpecs[blackholePlanet] = new Vector3(57, 57, 10);
+            planetSpecs[10] = new Vector3(106, 118, 53);
             planetSpecs[11] = new Vector3(61, 61, 56);
             planetSpecs[12] = new Vector3(47, 47, 42);
             planetSpecs[13] = new Vector3(75, 75, 40);
@@ -448,13 +444,13 @@ namespace Saucers
             // slot.
             planetSpecs[19] = new Vector3(263, 276, 115);
             planetSpecs[20] = new Vector3(190, 232, 48);
-            planetSpecs[damageHitPlanetSingle] = new Vector3(122, 264, 59);
+            planetSpecs[21] = new Vector3(122, 264, 59);
             planetSpecs[towerPlanet] = new Vector3(176, 204, 32); // Tower planet aka deathStar
             planetSpecs[whirlyPlanet] = new Vector3(86, 86, 76); // Whirlpool Planet
             // These slots repeat earlier specs (slots 0, 5 and 19), so their art shares those
             // shapes.
-            planetSpecs[maxStars] = new Vector3(184, 131, 115);
-            planetSpecs[maxRounds] = new Vector3(89, 84, 43);
+            planetSpecs[24] = new Vector3(184, 131, 115);
+            planetSpecs[25] = new Vector3(89, 84, 43);
             planetSpecs[26] = new Vector3(263, 276, 115);
             // planetHistory has 26 slots, one fewer than the planet table.
             planetHistory = new int[26];
@@ -467,7 +463,7 @@ namespace Saucers
             }
             // Moon slot 9 holds the earth moon, so the moon files are numbered the same way as the
             // planet files above.
-            moonTexture = new Texture2D[12];
+            moonTexture = new Texture2D[maxMoons];
             moonTexture[0] = Content.Load<Texture2D>("Images/moon_01");
             moonTexture[1] = Content.Load<Texture2D>("Images/moon_02");
             moonTexture[2] = Content.Load<Texture2D>("Images/moon_03");
@@ -477,8 +473,8 @@ namespace Saucers
             moonTexture[6] = Content.Load<Texture2D>("Images/moon_07");
             moonTexture[7] = Content.Load<Texture2D>("Images/moon_08");
             moonTexture[8] = Content.Load<Texture2D>("Images/moon_09");
-            moonTexture[9] = Content.Load<Texture2D>("Images/moon_earth");
-            moonTexture[damageHitPlanetMulti] = Content.Load<Texture2D>("Images/moon_10");
+            moonTexture[earthMoon] = Content.Load<Texture2D>("Images/moon_earth");
+            moonTexture[10] = Content.Load<Texture2D>("Images/moon_10");
             moonTexture[11] = Content.Load<Texture2D>("Images/moon_11");
 
             moon = new SpriteObject(scale);
@@ -486,7 +482,7 @@ namespace Saucers
             moon.scale = Vector2.One * 0.75f;
             moon.mass = .5f;
             // moonSpecs must stay in step with moonTexture slot for slot.
-            moonSpecs = new Vector3[12];
+            moonSpecs = new Vector3[maxMoons];
             moonSpecs[0] = new Vector3(35, 30, 28);
             moonSpecs[1] = new Vector3(29, 27, 24);
             moonSpecs[2] = new Vector3(27, 27, 21);
@@ -497,7 +493,7 @@ namespace Saucers
             moonSpecs[7] = new Vector3(23, 21, 20);
             moonSpecs[8] = new Vector3(33, 33, 31);
             moonSpecs[9] = new Vector3(23, 50, 22);
-            moonSpecs[damageHitPlanetMulti] = new Vector3(24, 24, 22);
+            moonSpecs[10] = new Vector3(24, 24, 22);
             moonSpecs[11] = new Vector3(30, 31, 29);
 
 
@@ -643,15 +639,14 @@ namespace Saucers
             {
                 AI_batteryIcon[icons] = Content.Load<Texture2D>("Images/fuel_" + icons + "bar");
             }
-            // The boss battery has as many frames as the value of towerPlanet, starting at
-            // big_fuel_0bar. The art files must exist for that whole range.
-            AI_bossBatteryIcon = new Texture2D[towerPlanet];
-            for (int icons = 0; icons < towerPlanet; icons++)
+            // The boss battery has 22 frames, starting at big_fuel_0bar. The art files must exist
+            // for that whole range.
+            AI_bossBatteryIcon = new Texture2D[22];
+            for (int icons = 0; icons < 22; icons++)
             {
                 AI_bossBatteryIcon[icons] = Content.Load<Texture2D>("Images/big_fuel_" + icons + "bar");
             }
-            // numSaucerParts must be at least 69, because slots 0 to 68 are filled. Each named
-            // constant below must equal the slot it replaces, or a slot is left null.
+            // numSaucerParts must be at least 69, because slots 0 to 68 are filled.
             saucerParts = new Texture2D[numSaucerParts];
             saucerParts[0] = Content.Load<Texture2D>("Images/saucer_explode_01");
             saucerParts[1] = Content.Load<Texture2D>("Images/saucer_explode_02");
@@ -663,7 +658,7 @@ namespace Saucers
             saucerParts[7] = Content.Load<Texture2D>("Images/saucer_explode_08");
             saucerParts[8] = Content.Load<Texture2D>("Images/saucer_explode_09");
             saucerParts[9] = Content.Load<Texture2D>("Images/saucer_explode_10");
-            saucerParts[damageHitPlanetMulti] = Content.Load<Texture2D>("Images/saucer_explode_11");
+            saucerParts[10] = Content.Load<Texture2D>("Images/saucer_explode_11");
             saucerParts[11] = Content.Load<Texture2D>("Images/saucer_explode_12");
             saucerParts[12] = Content.Load<Texture2D>("Images/saucer_explode_13");
             saucerParts[13] = Content.Load<Texture2D>("Images/saucer_explode_14");
@@ -674,16 +669,16 @@ namespace Saucers
             saucerParts[18] = Content.Load<Texture2D>("Images/saucer_explode_19");
             saucerParts[19] = Content.Load<Texture2D>("Images/saucer_explode_20");
             saucerParts[20] = Content.Load<Texture2D>("Images/saucer_explode_21");
-            saucerParts[damageHitPlanetSingle] = Content.Load<Texture2D>("Images/saucer_explode_22");
-            saucerParts[towerPlanet] = Content.Load<Texture2D>("Images/saucer_explode_23");
-            saucerParts[whirlyPlanet] = Content.Load<Texture2D>("Images/saucer_explode_24");
-            saucerParts[maxStars] = Content.Load<Texture2D>("Images/saucer_explode_25");
-            saucerParts[maxRounds] = Content.Load<Texture2D>("Images/saucer_explode_26");
+            saucerParts[21] = Content.Load<Texture2D>("Images/saucer_explode_22");
+            saucerParts[22] = Content.Load<Texture2D>("Images/saucer_explode_23");
+            saucerParts[23] = Content.Load<Texture2D>("Images/saucer_explode_24");
+            saucerParts[24] = Content.Load<Texture2D>("Images/saucer_explode_25");
+            saucerParts[25] = Content.Load<Texture2D>("Images/saucer_explode_26");
             saucerParts[26] = Content.Load<Texture2D>("Images/saucer_explode_27");
-            saucerParts[maxPlanets] = Content.Load<Texture2D>("Images/saucer_explode_28");
+            saucerParts[27] = Content.Load<Texture2D>("Images/saucer_explode_28");
             saucerParts[28] = Content.Load<Texture2D>("Images/saucer_explode_29");
             saucerParts[29] = Content.Load<Texture2D>("Images/saucer_explode_30");
-            saucerParts[startCount] = Content.Load<Texture2D>("Images/saucer_explode_31");
+            saucerParts[30] = Content.Load<Texture2D>("Images/saucer_explode_31");
             saucerParts[31] = Content.Load<Texture2D>("Images/saucer_explode_32");
             saucerParts[32] = Content.Load<Texture2D>("Images/saucer_explode_33");
             saucerParts[33] = Content.Load<Texture2D>("Images/saucer_explode_34");
@@ -701,7 +696,7 @@ namespace Saucers
             saucerParts[45] = Content.Load<Texture2D>("Images/saucer_explode_46");
             saucerParts[46] = Content.Load<Texture2D>("Images/saucer_explode_47");
             saucerParts[47] = Content.Load<Texture2D>("Images/saucer_explode_48");
-            saucerParts[maxOrds] = Content.Load<Texture2D>("Images/saucer_explode_49");
+            saucerParts[48] = Content.Load<Texture2D>("Images/saucer_explode_49");
             saucerParts[49] = Content.Load<Texture2D>("Images/saucer_explode_50");
             saucerParts[50] = Content.Load<Texture2D>("Images/saucer_explode_51");
             saucerParts[51] = Content.Load<Texture2D>("Images/saucer_explode_52");
@@ -714,7 +709,7 @@ namespace Saucers
             saucerParts[58] = Content.Load<Texture2D>("Images/saucer_explode_59");
             saucerParts[59] = Content.Load<Texture2D>("Images/saucer_explode_60");
             saucerParts[60] = Content.Load<Texture2D>("Images/saucer_explode_61");
-            saucerParts[maxNums] = Content.Load<Texture2D>("Images/saucer_explode_62");
+            saucerParts[61] = Content.Load<Texture2D>("Images/saucer_explode_62");
             saucerParts[62] = Content.Load<Texture2D>("Images/saucer_explode_63");
             saucerParts[63] = Content.Load<Texture2D>("Images/saucer_explode_64");
             saucerParts[64] = Content.Load<Texture2D>("Images/saucer_explode_65");
@@ -1009,9 +1004,8 @@ namespace Saucers
 
 
 
-            // Opponent specs are indexed by opponent slot, like playerAI. Several slots use named
-            // constants, and each must match the slot it replaces.
-            playerAISpecs = new Vector4[40];
+            // Opponent specs are indexed by opponent slot, like playerAI.
+            playerAISpecs = new Vector4[maxAIs];
 
 
             playerAISpecs[0] = new Vector4(80, 14, 1, 0);
@@ -1024,7 +1018,7 @@ namespace Saucers
             playerAISpecs[7] = new Vector4(104, 14, 1, 0);
             playerAISpecs[8] = new Vector4(88, 14, 5, 0);
             playerAISpecs[9] = new Vector4(123, 14, 4, 0);
-            playerAISpecs[damageHitPlanetMulti] = new Vector4(103, 14, 1, 0);
+            playerAISpecs[10] = new Vector4(103, 14, 1, 0);
             playerAISpecs[11] = new Vector4(83, 14, 2, 0);
             // Slot 12 has zero mount values, unlike every other opponent.
             playerAISpecs[12] = new Vector4(0, 0, 1, 0);
@@ -1036,16 +1030,16 @@ namespace Saucers
             playerAISpecs[18] = new Vector4(91, 14, 1, 0);
             playerAISpecs[19] = new Vector4(94, 14, 6, 0);
             playerAISpecs[20] = new Vector4(62, 14, 3, 0);
-            playerAISpecs[damageHitPlanetSingle] = new Vector4(66, 16, 6, 0);
-            playerAISpecs[towerPlanet] = new Vector4(95, 14, 4, 0);
-            playerAISpecs[whirlyPlanet] = new Vector4(100, 14, 2, 0);
-            playerAISpecs[maxStars] = new Vector4(136, 14, 7, 0);
-            playerAISpecs[maxRounds] = new Vector4(58, 8, 4, 0);
+            playerAISpecs[21] = new Vector4(66, 16, 6, 0);
+            playerAISpecs[22] = new Vector4(95, 14, 4, 0);
+            playerAISpecs[23] = new Vector4(100, 14, 2, 0);
+            playerAISpecs[24] = new Vector4(136, 14, 7, 0);
+            playerAISpecs[25] = new Vector4(58, 8, 4, 0);
             playerAISpecs[26] = new Vector4(52, 8, 4, 0);
-            playerAISpecs[maxPlanets] = new Vector4(53, 8, 4, 0);
+            playerAISpecs[27] = new Vector4(53, 8, 4, 0);
             playerAISpecs[28] = new Vector4(40, 11, 5, 0);
             playerAISpecs[29] = new Vector4(26, 11, 5, 0);
-            playerAISpecs[startCount] = new Vector4(87, 11, 5, 0);
+            playerAISpecs[30] = new Vector4(87, 11, 5, 0);
             playerAISpecs[31] = new Vector4(72, 10, 6, 0);
             playerAISpecs[32] = new Vector4(67, 10, 6, 0);
             playerAISpecs[33] = new Vector4(77, 10, 6, 0);
@@ -1090,9 +1084,8 @@ namespace Saucers
             playerAI[7].uniqueWeaponSprite = Content.Load<Texture2D>("Images/weapon_08_ammo");
             playerAI[8].uniqueWeaponSprite = Content.Load<Texture2D>("Images/weapon_09_ammo");
             playerAI[9].uniqueWeaponSprite = Content.Load<Texture2D>("Images/weapon_10_ammo");
-            // The slot between 9 and 11 uses weapon_22 art, the same as the slot filled through
-            // damageHitPlanetSingle.
-            playerAI[damageHitPlanetMulti].uniqueWeaponSprite = Content.Load<Texture2D>("Images/weapon_22_ammo");
+            // Slot 10 uses weapon_22 art, the same as slot 21.
+            playerAI[10].uniqueWeaponSprite = Content.Load<Texture2D>("Images/weapon_22_ammo");
             playerAI[11].uniqueWeaponSprite = Content.Load<Texture2D>("Images/weapon_12_ammo");
             playerAI[13].uniqueWeaponSprite = Content.Load<Texture2D>("Images/weapon_14_ammo");
             playerAI[14].uniqueWeaponSprite = Content.Load<Texture2D>("Images/weapon_15_ammo");
@@ -1102,13 +1095,13 @@ namespace Saucers
             playerAI[18].uniqueWeaponSprite = Content.Load<Texture2D>("Images/weapon_19_ammo");
             playerAI[19].uniqueWeaponSprite = Content.Load<Texture2D>("Images/weapon_20_ammo");
             playerAI[20].uniqueWeaponSprite = Content.Load<Texture2D>("Images/weapon_21_ammo");
-            playerAI[damageHitPlanetSingle].uniqueWeaponSprite = Content.Load<Texture2D>("Images/weapon_22_ammo");
-            playerAI[towerPlanet].uniqueWeaponSprite = Content.Load<Texture2D>("Images/weapon_23_ammo");
-            playerAI[whirlyPlanet].uniqueWeaponSprite = Content.Load<Texture2D>("Images/weapon_25_ammo");
-            playerAI[maxStars].uniqueWeaponSprite = Content.Load<Texture2D>("Images/weapon_25_ammo");
-            // Slots from maxRounds to 27 share weapon_05 art. Later loops give each group of three
-            // slots up to 39 its own art.
-            for (int count = maxRounds; count < 28; count++)
+            playerAI[21].uniqueWeaponSprite = Content.Load<Texture2D>("Images/weapon_22_ammo");
+            playerAI[22].uniqueWeaponSprite = Content.Load<Texture2D>("Images/weapon_23_ammo");
+            playerAI[23].uniqueWeaponSprite = Content.Load<Texture2D>("Images/weapon_25_ammo");
+            playerAI[24].uniqueWeaponSprite = Content.Load<Texture2D>("Images/weapon_25_ammo");
+            // Slots 25 to 27 share weapon_05 art. Later loops give each group of three slots up to
+            // 39 its own art.
+            for (int count = 25; count < 28; count++)
             {
                 playerAI[count].uniqueWeaponSprite = Content.Load<Texture2D>("Images/weapon_05_ammo");
             }
@@ -1143,7 +1136,7 @@ namespace Saucers
             playerAI[7].sprite = Content.Load<Texture2D>("Images/computer_08");
             playerAI[8].sprite = Content.Load<Texture2D>("Images/computer_09");
             playerAI[9].sprite = Content.Load<Texture2D>("Images/computer_10");
-            playerAI[damageHitPlanetMulti].sprite = Content.Load<Texture2D>("Images/computer_11");
+            playerAI[10].sprite = Content.Load<Texture2D>("Images/computer_11");
             playerAI[11].sprite = Content.Load<Texture2D>("Images/computer_12");
             playerAI[12].sprite = Content.Load<Texture2D>("Images/computer_13");
             playerAI[13].sprite = Content.Load<Texture2D>("Images/computer_14");
@@ -1154,18 +1147,18 @@ namespace Saucers
             playerAI[18].sprite = Content.Load<Texture2D>("Images/computer_19");
             playerAI[19].sprite = Content.Load<Texture2D>("Images/computer_20");
             playerAI[20].sprite = Content.Load<Texture2D>("Images/computer_21");
-            playerAI[damageHitPlanetSingle].sprite = Content.Load<Texture2D>("Images/computer_22");
-            playerAI[towerPlanet].sprite = Content.Load<Texture2D>("Images/computer_23");
-            playerAI[whirlyPlanet].sprite = Content.Load<Texture2D>("Images/computer_24");
-            playerAI[maxStars].sprite = Content.Load<Texture2D>("Images/computer_25");
+            playerAI[21].sprite = Content.Load<Texture2D>("Images/computer_22");
+            playerAI[22].sprite = Content.Load<Texture2D>("Images/computer_23");
+            playerAI[23].sprite = Content.Load<Texture2D>("Images/computer_24");
+            playerAI[24].sprite = Content.Load<Texture2D>("Images/computer_25");
             // Slots 25 to 39 are variants of every fifth round opponent: suffixes a, b and c of
             // computers 05, 10, 15, 20 and 25.
-            playerAI[maxRounds].sprite = Content.Load<Texture2D>("Images/computer_05a");
+            playerAI[25].sprite = Content.Load<Texture2D>("Images/computer_05a");
             playerAI[26].sprite = Content.Load<Texture2D>("Images/computer_05b");
-            playerAI[maxPlanets].sprite = Content.Load<Texture2D>("Images/computer_05c");
+            playerAI[27].sprite = Content.Load<Texture2D>("Images/computer_05c");
             playerAI[28].sprite = Content.Load<Texture2D>("Images/computer_10a");
             playerAI[29].sprite = Content.Load<Texture2D>("Images/computer_10b");
-            playerAI[startCount].sprite = Content.Load<Texture2D>("Images/computer_10c");
+            playerAI[30].sprite = Content.Load<Texture2D>("Images/computer_10c");
             playerAI[31].sprite = Content.Load<Texture2D>("Images/computer_15a");
             playerAI[32].sprite = Content.Load<Texture2D>("Images/computer_15b");
             playerAI[33].sprite = Content.Load<Texture2D>("Images/computer_15c");
@@ -1183,7 +1176,7 @@ namespace Saucers
                 playerAI[count].scale = Vector2.One * 0.325f;
                 playerAI[count].reCenter(scale);
                 playerAI[count].color = RedPencil;
-                playerAI[count].setRanges(50, maxWinnerStars, 250, 350, 410, 1000);
+                playerAI[count].setRanges(50, 100, 250, 350, 410, 1000);
                 // All opponents use the weapon mount point of selectable saucer 4.
                 playerAI[count].mountPoint = selector[4].mountPoint;
 
@@ -1219,7 +1212,7 @@ namespace Saucers
             // together.
             arrow[0].frame = 0;
             arrow[1].frame = 5;
-            arrow[2].frame = damageHitPlanetMulti;
+            arrow[2].frame = 10;
             arrow[3].frame = -5;
             garage = new Vector2[4];
 
@@ -1393,8 +1386,8 @@ namespace Saucers
             starSize[0] = 0;
             starSize[1] = 0;
             starSize[2] = 0;
-            // The first star size takes the value of thrust. The zeros above are replaced at once.
-            starSize[0] = thrust;
+            // The zeros above are replaced at once.
+            starSize[0] = 0.05f;
             starSize[1] = 0.1f;
             starSize[2] = 0.2f;
 

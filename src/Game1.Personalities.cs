@@ -20,7 +20,7 @@ using System.IO.IsolatedStorage;
             // run before them.
             int i;
             //sets message arrival range
-            for (i = 0; i < 40; i++) playerAIpersonality[i].arrivalRange = 2;
+            for (i = 0; i < maxAIs; i++) playerAIpersonality[i].arrivalRange = 2;
 
             //fighter behaviors and stats
             playerAIpersonality[0].closeBehavior = AIPersonality.BehaviorType.fireTorps;
@@ -56,10 +56,9 @@ using System.IO.IsolatedStorage;
             playerAIpersonality[1].laserAccy = 100f;
             playerAIpersonality[1].laserAccyDiv = 20;
             playerAIpersonality[1].arrivalRange = 3;
-            // setRanges takes six ascending distances, here 50, 240, 250, 350, 900 and then
-            // maxPhotonTorps. Types that never call it keep whatever ranges playerAI already
-            // holds.
-            playerAI[1].setRanges(50, 240, 250, 350, 900, maxPhotonTorps);
+            // setRanges takes six ascending distances. Types that never call it keep whatever
+            // ranges playerAI already holds.
+            playerAI[1].setRanges(50, 240, 250, 350, 900, 1050);
             // The speed pair is standard then maximum. Types that skip it keep whatever
             // playerAIpersonality already holds.
             playerAIpersonality[1].stdSpeed = 3f;
@@ -111,9 +110,7 @@ using System.IO.IsolatedStorage;
             playerAIpersonality[5].shortBehavior = AIPersonality.BehaviorType.fireTorps;
             playerAIpersonality[5].longBehavior = AIPersonality.BehaviorType.fireTorps;
             playerAIpersonality[5].fullBehavior = AIPersonality.BehaviorType.fireTorps;
-            // The second range boundary here is maxWinnerStars rather than a literal, so it
-            // follows that constant.
-            playerAI[5].setRanges(50, maxWinnerStars, 250, 350, 950, 1100);
+            playerAI[5].setRanges(50, 100, 250, 350, 950, 1100);
             playerAI[5].batteryLevelSize = 16;
             playerAI[5].aimingVariability = 1f;
             AIWeaponLevels[5] = new Vector3(1, 5, 3);
@@ -124,12 +121,11 @@ using System.IO.IsolatedStorage;
             playerAIpersonality[6].shortBehavior = AIPersonality.BehaviorType.fireMissiles;
             playerAIpersonality[6].longBehavior = AIPersonality.BehaviorType.fireMissiles;
             playerAIpersonality[6].fullBehavior = AIPersonality.BehaviorType.fireMissiles;
-            playerAI[6].setRanges(50, maxWinnerStars, 250, 350, 1100, 1200);
+            playerAI[6].setRanges(50, 100, 250, 350, 1100, 1200);
             AIWeaponLevels[6] = new Vector3(6, 1, 2);
             playerAI[6].batteryLevelSize = 36;
             playerAI[6].uniqueWeaponMissile = true;
-            // The missile life comes from maxWinnerStars, so it changes if that constant changes.
-            playerAI[6].uniqueMissileLife = maxWinnerStars;
+            playerAI[6].uniqueMissileLife = 100;
             playerAI[6].uniqueVelocity = 4f;
             playerAI[6].uniqueDamage = 2;
             playerAI[6].uniqueSound = "weapon_07_ammo";
@@ -149,11 +145,9 @@ using System.IO.IsolatedStorage;
             playerAIpersonality[7].arrivalRange = 3;
             playerAIpersonality[7].stdSpeed = 3.75f;
             playerAIpersonality[7].maxSpeed = 5f;
-            playerAI[7].setRanges(50, maxWinnerStars, 350, 550, 800, 1200);
+            playerAI[7].setRanges(50, 100, 350, 550, 800, 1200);
             AIWeaponLevels[7] = new Vector3(6, 5, 6);
-            // The battery size comes from maxStars, the same constant that indexes the Zodiac
-            // slot.
-            playerAI[7].batteryLevelSize = maxStars;
+            playerAI[7].batteryLevelSize = 24;
             playerAI[7].uniqueWeaponMissile = false;
             playerAI[7].uniqueVelocity = 10f;
             playerAI[7].uniqueDamage = 1.51f;
@@ -197,9 +191,7 @@ using System.IO.IsolatedStorage;
             playerAIpersonality[9].fullBehavior = AIPersonality.BehaviorType.wait;
             playerAI[9].setRanges(50, 250, 500, 650, 750, 1200);
             AIWeaponLevels[9] = new Vector3(4, 6, 3);
-            // The battery size comes from damageHitPlanetSingle, the constant that also indexes
-            // the helios slot.
-            playerAI[9].batteryLevelSize = damageHitPlanetSingle;
+            playerAI[9].batteryLevelSize = 21;
             playerAI[9].boss = true;
             playerAI[9].hoverHeight = 200;
             playerAI[9].uniqueWeaponMissile = false;
@@ -208,23 +200,23 @@ using System.IO.IsolatedStorage;
             playerAI[9].uniqueSound = "weapon_05_ammo";
 
             //solis behaviors and stats  
-            playerAIpersonality[damageHitPlanetMulti].closeBehavior = AIPersonality.BehaviorType.fireMissiles;
-            playerAIpersonality[damageHitPlanetMulti].DRBehavior = AIPersonality.BehaviorType.fireMissiles;
-            playerAIpersonality[damageHitPlanetMulti].shortBehavior = AIPersonality.BehaviorType.fireMissiles;
-            playerAIpersonality[damageHitPlanetMulti].longBehavior = AIPersonality.BehaviorType.fireMissiles;
-            playerAIpersonality[damageHitPlanetMulti].fullBehavior = AIPersonality.BehaviorType.fireMissiles;
-            playerAI[damageHitPlanetMulti].aimingVariability = 0.1f;
-            AIWeaponLevels[damageHitPlanetMulti] = new Vector3(6, 6, 6);
-            playerAI[damageHitPlanetMulti].shooterRecycle = 40;
-            playerAI[damageHitPlanetMulti].batteryLevelSize = 26;
-            playerAIpersonality[damageHitPlanetMulti].stdSpeed = 4.25f;
-            playerAIpersonality[damageHitPlanetMulti].maxSpeed = 4.5f;
-            playerAI[damageHitPlanetMulti].uniqueWeaponMissile = true;
-            playerAI[damageHitPlanetMulti].uniqueMissileLife = 1000;
-            playerAI[damageHitPlanetMulti].uniqueMissileGravityWeight = damageHitPlanetMulti;
-            playerAI[damageHitPlanetMulti].uniqueVelocity = 1;
-            playerAI[damageHitPlanetMulti].uniqueDamage = 4;
-            playerAI[damageHitPlanetMulti].uniqueSound = "weapon_22_ammo";
+            playerAIpersonality[10].closeBehavior = AIPersonality.BehaviorType.fireMissiles;
+            playerAIpersonality[10].DRBehavior = AIPersonality.BehaviorType.fireMissiles;
+            playerAIpersonality[10].shortBehavior = AIPersonality.BehaviorType.fireMissiles;
+            playerAIpersonality[10].longBehavior = AIPersonality.BehaviorType.fireMissiles;
+            playerAIpersonality[10].fullBehavior = AIPersonality.BehaviorType.fireMissiles;
+            playerAI[10].aimingVariability = 0.1f;
+            AIWeaponLevels[10] = new Vector3(6, 6, 6);
+            playerAI[10].shooterRecycle = 40;
+            playerAI[10].batteryLevelSize = 26;
+            playerAIpersonality[10].stdSpeed = 4.25f;
+            playerAIpersonality[10].maxSpeed = 4.5f;
+            playerAI[10].uniqueWeaponMissile = true;
+            playerAI[10].uniqueMissileLife = 1000;
+            playerAI[10].uniqueMissileGravityWeight = 10;
+            playerAI[10].uniqueVelocity = 1;
+            playerAI[10].uniqueDamage = 4;
+            playerAI[10].uniqueSound = "weapon_22_ammo";
 
             //orb behaviors and stats  
             playerAIpersonality[11].closeBehavior = AIPersonality.BehaviorType.fireTorps;
@@ -250,7 +242,7 @@ using System.IO.IsolatedStorage;
             playerAIpersonality[12].arrivalRange = 0;
             playerAIpersonality[12].stdSpeed = 3.75f;
             playerAIpersonality[12].maxSpeed = 4f;
-            playerAI[12].batteryLevelSize = damageHitPlanetMulti;
+            playerAI[12].batteryLevelSize = 10;
             AIWeaponLevels[12] = new Vector3(0, 0, 0);
 
             //savage behaviors and stats  
@@ -267,13 +259,11 @@ using System.IO.IsolatedStorage;
             AIWeaponLevels[13] = new Vector3(4, 6, 6);
             playerAI[13].batteryLevelSize = 38;
             playerAI[13].uniqueWeaponMissile = true;
-            // The missile life comes from minPhotonTorps, and the gravity weight below comes from
-            // startCount.
-            playerAI[13].uniqueMissileLife = minPhotonTorps;
+            playerAI[13].uniqueMissileLife = 150;
             playerAI[13].uniqueVelocity = 4f;
             playerAI[13].uniqueDamage = 4.4f;
             playerAI[13].uniqueSound = "weapon_14_ammo";
-            playerAI[13].uniqueMissileGravityWeight = startCount;
+            playerAI[13].uniqueMissileGravityWeight = 30;
             playerAI[13].shooterRecycle = 4;
 
             //scimitar behaviors and stats  
@@ -291,7 +281,7 @@ using System.IO.IsolatedStorage;
             playerAI[14].boss = true;
             playerAI[14].batteryLevelSize = 19;
             playerAI[14].uniqueWeaponMissile = true;
-            playerAI[14].uniqueMissileLife = minPhotonTorps;
+            playerAI[14].uniqueMissileLife = 150;
             playerAI[14].uniqueVelocity = 8f;
             playerAI[14].uniqueDamage = 12.5f;
             playerAI[14].uniqueSound = "weapon_15_ammo";
@@ -341,9 +331,8 @@ using System.IO.IsolatedStorage;
             playerAI[16].uniqueVelocity = 3f;
             playerAI[16].uniqueDamage = 0.6f;
             playerAI[16].uniqueSound = "weapon_16_ammo";
-            // The gravity weight comes from minPhotonTorps and the recycle from maxWinnerStars.
-            playerAI[16].uniqueMissileGravityWeight = minPhotonTorps;
-            playerAI[16].shooterRecycle = maxWinnerStars;
+            playerAI[16].uniqueMissileGravityWeight = 150;
+            playerAI[16].shooterRecycle = 100;
 
             //eclipse behaviors and stats  
             playerAIpersonality[17].closeBehavior = AIPersonality.BehaviorType.fireTorps;
@@ -365,7 +354,7 @@ using System.IO.IsolatedStorage;
             playerAI[17].uniqueVelocity = 17f;
             playerAI[17].uniqueDamage = 5.5f;
             playerAI[17].uniqueSound = "weapon_18_ammo";
-            playerAI[17].uniqueMissileGravityWeight = startCount;
+            playerAI[17].uniqueMissileGravityWeight = 30;
             playerAI[17].shooterRecycle = 3;
 
             //celestial behaviors and stats  
@@ -383,9 +372,7 @@ using System.IO.IsolatedStorage;
             playerAI[18].uniqueWeaponMissile = false;
             playerAI[18].uniqueMissileLife = 180;
             playerAI[18].uniqueVelocity = 50f;
-            // The special damage is taken from the stdSpeed member of Game1, not from a
-            // personality's speed.
-            playerAI[18].uniqueDamage = stdSpeed;
+            playerAI[18].uniqueDamage = 2.5f;
             playerAI[18].uniqueSound = "weapon_19_ammo";
             playerAI[18].uniqueMissileGravityWeight = 1;
             playerAI[18].shooterRecycle = 3;
@@ -419,109 +406,103 @@ using System.IO.IsolatedStorage;
             playerAIpersonality[20].longBehavior = AIPersonality.BehaviorType.fireTorps;
             playerAIpersonality[20].fullBehavior = AIPersonality.BehaviorType.fireMissiles;
             playerAI[20].setRanges(50, 240, 250, 350, 400, 550);
-            // The spread comes from laserAngle, shared with the helios, triton, aurora and Zodiac.
-            playerAI[20].aimingVariability = laserAngle;
-            // The battery size comes from maxPlanets, shared with the helios and triton.
-            playerAI[20].batteryLevelSize = maxPlanets;
+            // The spread of 0.25 is shared with the helios, triton, aurora and Zodiac.
+            playerAI[20].aimingVariability = 0.25f;
+            // The battery size of 27 is shared with the helios and triton.
+            playerAI[20].batteryLevelSize = 27;
             playerAI[20].uniqueWeaponMissile = true;
             playerAI[20].uniqueVelocity = 8f;
             playerAI[20].uniqueDamage = 4;
             playerAI[20].uniqueSound = "weapon_21_ammo";
             AIWeaponLevels[20] = new Vector3(6, 6, 1);
-            playerAI[20].uniqueMissileLife = minPhotonTorps;
+            playerAI[20].uniqueMissileLife = 150;
             playerAI[20].uniqueMissileGravityWeight = 45;
-            // The recycle comes from damageHitPlanetMulti, the solis slot constant, as it does for
-            // the triton.
-            playerAI[20].shooterRecycle = damageHitPlanetMulti;
+            playerAI[20].shooterRecycle = 10;
 
             //helios behaviors and stats  
-            playerAIpersonality[damageHitPlanetSingle].closeBehavior = AIPersonality.BehaviorType.comboMissiles;
-            playerAIpersonality[damageHitPlanetSingle].DRBehavior = AIPersonality.BehaviorType.comboMissiles;
-            playerAIpersonality[damageHitPlanetSingle].shortBehavior = AIPersonality.BehaviorType.comboMissiles;
-            playerAIpersonality[damageHitPlanetSingle].longBehavior = AIPersonality.BehaviorType.comboMissiles;
-            playerAIpersonality[damageHitPlanetSingle].fullBehavior = AIPersonality.BehaviorType.fireMissiles;
-            playerAI[damageHitPlanetSingle].setRanges(50, 240, 250, 350, 900, maxPhotonTorps);
-            playerAI[damageHitPlanetSingle].aimingVariability = laserAngle;
-            playerAI[damageHitPlanetSingle].batteryLevelSize = maxPlanets;
-            playerAI[damageHitPlanetSingle].uniqueWeaponMissile = true;
-            playerAI[damageHitPlanetSingle].uniqueVelocity = 10f;
-            playerAI[damageHitPlanetSingle].uniqueDamage = 2;
-            playerAI[damageHitPlanetSingle].uniqueSound = "weapon_22_ammo";
-            AIWeaponLevels[damageHitPlanetSingle] = new Vector3(3, 1, 1);
-            playerAI[damageHitPlanetSingle].uniqueMissileLife = 75;
-            playerAI[damageHitPlanetSingle].uniqueMissileGravityWeight = 50;
-            // The recycle comes from maxRounds, the same constant that starts the first escort
-            // loop.
-            playerAI[damageHitPlanetSingle].shooterRecycle = maxRounds;
+            playerAIpersonality[21].closeBehavior = AIPersonality.BehaviorType.comboMissiles;
+            playerAIpersonality[21].DRBehavior = AIPersonality.BehaviorType.comboMissiles;
+            playerAIpersonality[21].shortBehavior = AIPersonality.BehaviorType.comboMissiles;
+            playerAIpersonality[21].longBehavior = AIPersonality.BehaviorType.comboMissiles;
+            playerAIpersonality[21].fullBehavior = AIPersonality.BehaviorType.fireMissiles;
+            playerAI[21].setRanges(50, 240, 250, 350, 900, 1050);
+            playerAI[21].aimingVariability = 0.25f;
+            playerAI[21].batteryLevelSize = 27;
+            playerAI[21].uniqueWeaponMissile = true;
+            playerAI[21].uniqueVelocity = 10f;
+            playerAI[21].uniqueDamage = 2;
+            playerAI[21].uniqueSound = "weapon_22_ammo";
+            AIWeaponLevels[21] = new Vector3(3, 1, 1);
+            playerAI[21].uniqueMissileLife = 75;
+            playerAI[21].uniqueMissileGravityWeight = 50;
+            playerAI[21].shooterRecycle = 25;
             // uniqueAccel is set on the helios, aurora and Zodiac.
-            playerAI[damageHitPlanetSingle].uniqueAccel = true;
+            playerAI[21].uniqueAccel = true;
 
             //triton behaviors and stats  
-            playerAIpersonality[towerPlanet].closeBehavior = AIPersonality.BehaviorType.fireTorps;
+            playerAIpersonality[22].closeBehavior = AIPersonality.BehaviorType.fireTorps;
             // comboPhaseMissiles is used only by the triton, aurora and Zodiac.
-            playerAIpersonality[towerPlanet].DRBehavior = AIPersonality.BehaviorType.comboPhaseMissiles;
-            playerAIpersonality[towerPlanet].shortBehavior = AIPersonality.BehaviorType.comboPhaseMissiles;
-            playerAIpersonality[towerPlanet].longBehavior = AIPersonality.BehaviorType.comboPhaseMissiles;
-            playerAIpersonality[towerPlanet].fullBehavior = AIPersonality.BehaviorType.fireMissiles;
-            playerAI[towerPlanet].setRanges(50, 250, 500, 650, 750, 1200);
-            playerAI[towerPlanet].aimingVariability = laserAngle;
-            playerAI[towerPlanet].batteryLevelSize = maxPlanets;
-            playerAI[towerPlanet].uniqueWeaponMissile = true;
-            playerAI[towerPlanet].uniqueVelocity = 8f;
-            playerAI[towerPlanet].uniqueDamage = 1;
-            playerAI[towerPlanet].uniqueSound = "weapon_23_ammo";
-            AIWeaponLevels[towerPlanet] = new Vector3(6, 6, 6);
-            playerAI[towerPlanet].uniqueMissileLife = minPhotonTorps;
-            playerAI[towerPlanet].uniqueMissileGravityWeight = 45;
-            playerAI[towerPlanet].shooterRecycle = damageHitPlanetMulti;
+            playerAIpersonality[22].DRBehavior = AIPersonality.BehaviorType.comboPhaseMissiles;
+            playerAIpersonality[22].shortBehavior = AIPersonality.BehaviorType.comboPhaseMissiles;
+            playerAIpersonality[22].longBehavior = AIPersonality.BehaviorType.comboPhaseMissiles;
+            playerAIpersonality[22].fullBehavior = AIPersonality.BehaviorType.fireMissiles;
+            playerAI[22].setRanges(50, 250, 500, 650, 750, 1200);
+            playerAI[22].aimingVariability = 0.25f;
+            playerAI[22].batteryLevelSize = 27;
+            playerAI[22].uniqueWeaponMissile = true;
+            playerAI[22].uniqueVelocity = 8f;
+            playerAI[22].uniqueDamage = 1;
+            playerAI[22].uniqueSound = "weapon_23_ammo";
+            AIWeaponLevels[22] = new Vector3(6, 6, 6);
+            playerAI[22].uniqueMissileLife = 150;
+            playerAI[22].uniqueMissileGravityWeight = 45;
+            playerAI[22].shooterRecycle = 10;
 
             //aurora behaviors and stats  
-            playerAIpersonality[whirlyPlanet].closeBehavior = AIPersonality.BehaviorType.comboMissiles;
-            playerAIpersonality[whirlyPlanet].DRBehavior = AIPersonality.BehaviorType.comboMissiles;
-            playerAIpersonality[whirlyPlanet].shortBehavior = AIPersonality.BehaviorType.comboPhaseMissiles;
-            playerAIpersonality[whirlyPlanet].longBehavior = AIPersonality.BehaviorType.comboMissiles;
-            playerAIpersonality[whirlyPlanet].fullBehavior = AIPersonality.BehaviorType.comboMissiles;
-            playerAI[whirlyPlanet].setRanges(50, 240, 250, 350, 400, 550);
-            playerAI[whirlyPlanet].aimingVariability = laserAngle;
-            // The aurora battery size comes from towerPlanet, the triton slot constant.
-            playerAI[whirlyPlanet].batteryLevelSize = towerPlanet;
-            playerAI[whirlyPlanet].uniqueWeaponMissile = true;
-            playerAI[whirlyPlanet].uniqueVelocity = 8f;
-            playerAI[whirlyPlanet].uniqueDamage = 2;
-            playerAI[whirlyPlanet].uniqueSound = "weapon_25_ammo";
-            AIWeaponLevels[whirlyPlanet] = new Vector3(6, 6, 6);
-            playerAI[whirlyPlanet].uniqueMissileLife = 65;
-            playerAI[whirlyPlanet].uniqueMissileGravityWeight = 45;
-            playerAI[whirlyPlanet].shooterRecycle = 15;
-            playerAI[whirlyPlanet].uniqueAccel = true;
+            playerAIpersonality[23].closeBehavior = AIPersonality.BehaviorType.comboMissiles;
+            playerAIpersonality[23].DRBehavior = AIPersonality.BehaviorType.comboMissiles;
+            playerAIpersonality[23].shortBehavior = AIPersonality.BehaviorType.comboPhaseMissiles;
+            playerAIpersonality[23].longBehavior = AIPersonality.BehaviorType.comboMissiles;
+            playerAIpersonality[23].fullBehavior = AIPersonality.BehaviorType.comboMissiles;
+            playerAI[23].setRanges(50, 240, 250, 350, 400, 550);
+            playerAI[23].aimingVariability = 0.25f;
+            playerAI[23].batteryLevelSize = 22;
+            playerAI[23].uniqueWeaponMissile = true;
+            playerAI[23].uniqueVelocity = 8f;
+            playerAI[23].uniqueDamage = 2;
+            playerAI[23].uniqueSound = "weapon_25_ammo";
+            AIWeaponLevels[23] = new Vector3(6, 6, 6);
+            playerAI[23].uniqueMissileLife = 65;
+            playerAI[23].uniqueMissileGravityWeight = 45;
+            playerAI[23].shooterRecycle = 15;
+            playerAI[23].uniqueAccel = true;
 
             //Zodiac behaviors and stats  
-            playerAIpersonality[maxStars].closeBehavior = AIPersonality.BehaviorType.comboMissiles;
-            playerAIpersonality[maxStars].DRBehavior = AIPersonality.BehaviorType.comboMissiles;
-            playerAIpersonality[maxStars].shortBehavior = AIPersonality.BehaviorType.comboPhaseMissiles;
-            playerAIpersonality[maxStars].longBehavior = AIPersonality.BehaviorType.comboMissiles;
-            playerAIpersonality[maxStars].fullBehavior = AIPersonality.BehaviorType.comboMissiles;
-            playerAI[maxStars].setRanges(50, 240, 250, 350, 400, 550);
-            playerAI[maxStars].aimingVariability = laserAngle;
+            playerAIpersonality[24].closeBehavior = AIPersonality.BehaviorType.comboMissiles;
+            playerAIpersonality[24].DRBehavior = AIPersonality.BehaviorType.comboMissiles;
+            playerAIpersonality[24].shortBehavior = AIPersonality.BehaviorType.comboPhaseMissiles;
+            playerAIpersonality[24].longBehavior = AIPersonality.BehaviorType.comboMissiles;
+            playerAIpersonality[24].fullBehavior = AIPersonality.BehaviorType.comboMissiles;
+            playerAI[24].setRanges(50, 240, 250, 350, 400, 550);
+            playerAI[24].aimingVariability = 0.25f;
             // The Zodiac matches the aurora except for battery 19, damage 0.5 and the boss flag.
-            playerAI[maxStars].batteryLevelSize = 19;
-            playerAI[maxStars].uniqueWeaponMissile = true;
-            playerAI[maxStars].uniqueVelocity = 8f;
-            playerAI[maxStars].uniqueDamage = 0.5f;
-            playerAI[maxStars].uniqueSound = "weapon_25_ammo";
-            AIWeaponLevels[maxStars] = new Vector3(6, 6, 6);
-            playerAI[maxStars].uniqueMissileLife = 65;
-            playerAI[maxStars].uniqueMissileGravityWeight = 45;
-            playerAI[maxStars].shooterRecycle = 15;
-            playerAI[maxStars].uniqueAccel = true;
-            playerAI[maxStars].boss = true;
+            playerAI[24].batteryLevelSize = 19;
+            playerAI[24].uniqueWeaponMissile = true;
+            playerAI[24].uniqueVelocity = 8f;
+            playerAI[24].uniqueDamage = 0.5f;
+            playerAI[24].uniqueSound = "weapon_25_ammo";
+            AIWeaponLevels[24] = new Vector3(6, 6, 6);
+            playerAI[24].uniqueMissileLife = 65;
+            playerAI[24].uniqueMissileGravityWeight = 45;
+            playerAI[24].shooterRecycle = 15;
+            playerAI[24].uniqueAccel = true;
+            playerAI[24].boss = true;
 
             //baby behaviors and stats set here
-            for (int j = maxRounds; j < 28; j++)
+            for (int j = 25; j < 28; j++)
             {
                 // Escort craft are stamped with round 99 and flagged baby. This group covers slots
-                // from maxRounds up to 27, so its start depends on the value of maxRounds. The
-                // last escort group ends at 40, matching the arrival-range loop above.
+                // 25 to 27; the last escort group ends at the last slot, 39.
                 playerAI[j].round = 99;
                 playerAI[j].batteryLevelSize = 9;
                 playerAIpersonality[j].closeBehavior = AIPersonality.BehaviorType.fireTorps;

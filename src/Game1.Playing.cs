@@ -57,7 +57,7 @@ namespace Saucers
                     screenTimer.SecondsUntilExpire = 5;
                     screenTimer.Start();
                     roundSign.scale = Vector2.One;
-                    roundSign.location = new Vector2((int)(GraphicsDevice.Viewport.Width / 2), (int)(GraphicsDevice.Viewport.Height / 8));
+                    roundSign.location = new Vector2(GraphicsDevice.Viewport.Width / 2, GraphicsDevice.Viewport.Height / 8);
                     roundSign.alive = true;
                     roundSign.animate = AnimType.Pulse;
                     // The two digits show "round X of Y"; num is indexed directly by these counts.
@@ -121,11 +121,11 @@ namespace Saucers
                             }
                         }
                         // Inside hover height the planet is avoided at strength 15. In the 20-unit
-                        // band above it, the strength is startCount instead.
+                        // band above it, the strength is 30 instead.
                         if ((int)Vector2.Distance(playerAI[n].location, planet.location) < planet.boundingSphere.Radius + playerAI[n].hoverHeight)
                             playerAI[n].steeringAvoid(planet, 15);
                         else if ((int)Vector2.Distance(playerAI[n].location, planet.location) < planet.boundingSphere.Radius + playerAI[n].hoverHeight + 20)
-                            playerAI[n].steeringAvoid(planet, (int)startCount);
+                            playerAI[n].steeringAvoid(planet, 30);
 
                         // A captured moon is avoided more weakly, at strength 1 instead of 2.
                         if (moon.captured)
@@ -197,9 +197,8 @@ namespace Saucers
                         if (playerAI[n].boss)
                         {
                             // Each boss splits into three saucers in a block of slots chosen by
-                            // its index. Integer division gives n = 4 → 3 + towerPlanet and n = 9
-                            // → 6 + towerPlanet.
-                            int b = (int)((n + 1) / 5) * 3 + towerPlanet;
+                            // its index. Integer division gives n = 4 → 25 and n = 9 → 28.
+                            int b = (n + 1) / 5 * 3 + 22;
                             int l;
                             for (i = b, l = b + 3; i < l; i++)
                             {
@@ -216,9 +215,9 @@ namespace Saucers
                                 playerAIInventory[i].energy = playerAI[i].batteryLevelSize * 7 - 1;
                                 playerAIInventory[i].energyLevel = 6;
                                 playerAIInventory[i].lastEnergyLevel = 6;
-                                // Spawns get maxRounds frames of immunity and a stun, so they
+                                // Spawns get 25 frames of immunity and a stun, so they
                                 // cannot be hit or act the moment they appear.
-                                playerAI[i].immune = maxRounds;
+                                playerAI[i].immune = 25;
                                 playerAI[i].timeToRecoverA = stunTime;
                                 playerAI[i].timeToRecoverB = 5;
                             }
@@ -347,16 +346,16 @@ namespace Saucers
                                     actAI(playerAIpersonality[i].closeBehavior, i, j);
                                     // Every behaviour except full refills coolDownCount. When the
                                     // count reaches 0 below, the saucer disengages.
-                                    playerAIpersonality[i].coolDownCount = minPhotonTorps; playerAIpersonality[i].currentBehavior = playerAIpersonality[i].closeBehavior; }
+                                    playerAIpersonality[i].coolDownCount = 150; playerAIpersonality[i].currentBehavior = playerAIpersonality[i].closeBehavior; }
                                 else if (playerAI[i].testRanges(player[j]) == (int)AIPersonality.BehaviorType.DR)
                                 { actAI(playerAIpersonality[i].DRBehavior, i, j);
-                                    playerAIpersonality[i].coolDownCount = minPhotonTorps; playerAIpersonality[i].currentBehavior = playerAIpersonality[i].DRBehavior; }
+                                    playerAIpersonality[i].coolDownCount = 150; playerAIpersonality[i].currentBehavior = playerAIpersonality[i].DRBehavior; }
                                 else if (playerAI[i].testRanges(player[j]) == (int)AIPersonality.BehaviorType.shortRange)
                                 { actAI(playerAIpersonality[i].shortBehavior, i, j);
-                                    playerAIpersonality[i].coolDownCount = minPhotonTorps; playerAIpersonality[i].currentBehavior = playerAIpersonality[i].shortBehavior; }
+                                    playerAIpersonality[i].coolDownCount = 150; playerAIpersonality[i].currentBehavior = playerAIpersonality[i].shortBehavior; }
                                 else if (playerAI[i].testRanges(player[j]) == (int)AIPersonality.BehaviorType.longRange)
                                 { actAI(playerAIpersonality[i].longBehavior, i, j);
-                                    playerAIpersonality[i].coolDownCount = minPhotonTorps; playerAIpersonality[i].currentBehavior = playerAIpersonality[i].longBehavior; }
+                                    playerAIpersonality[i].coolDownCount = 150; playerAIpersonality[i].currentBehavior = playerAIpersonality[i].longBehavior; }
                                 else if (playerAI[i].testRanges(player[j]) == (int)AIPersonality.BehaviorType.full)
                                 {
                                     actAI(playerAIpersonality[i].fullBehavior, i, j);
@@ -444,15 +443,15 @@ namespace Saucers
                                     ordinance[i, j].scale = new Vector2(.1f, .1f);
                                     ordinance[i, j].animate = AnimType.Grow;
                                     // Ordinance owned by 14 or 31-33 explodes with the saucer
-                                    // explosion sprite, drawn at 0.15 for 31-33 and at
-                                    // blackholeStartingSpin for 14.
+                                    // explosion sprite, drawn at 0.15 for 31-33 and at 0.3
+                                    // for 14.
                                     if ((ordinance[i, j].owner == 14) || (ordinance[i, j].owner == 31) || (ordinance[i, j].owner == 32) || (ordinance[i, j].owner == 33))
                                     {
                                         ordinance[i, j].sprite = saucerExplosion;
                                         if ((ordinance[i, j].owner == 31) || (ordinance[i, j].owner == 32) || (ordinance[i, j].owner == 33))
                                             ordinance[i, j].scale = new Vector2(.15f, .15f);
                                         else
-                                            ordinance[i, j].scale = new Vector2(blackholeStartingSpin, blackholeStartingSpin);
+                                            ordinance[i, j].scale = new Vector2(.3f, .3f);
                                     }
                                     else ordinance[i, j].sprite = missileExplosion;
                                     ordinance[i, j].reCenter();
@@ -483,9 +482,9 @@ namespace Saucers
                     }
                 }
                 planet.rotation += planet.animRotation;
-                if (moon.owner != 9)
+                if (moon.owner != earthMoon)
                     moon.rotation -= .005f;
-                collider.rotation += thrust;
+                collider.rotation += 0.05f;
                 // Shield slots 0-3 follow the players and slots 4-43 follow AI saucers 0-39. Each
                 // flash lasts for its mass in frames (25 when set).
                 for (i = 0; i < 44; i++)
@@ -1062,7 +1061,7 @@ namespace Saucers
                                         // One volley fires bombWeaponLevel bombs. j walks the 50
                                         // ordinance slots of this player and skips any still
                                         // alive. Slot 44 is the last one the walk will settle on.
-                                        for (j = 0; j < (50 - bombWeaponLevel[i] - damageHitPlanetMulti); j++)
+                                        for (j = 0; j < (50 - bombWeaponLevel[i] - 10); j++)
                                         {
                                             if (!doneFiring)
                                             {
@@ -1111,11 +1110,11 @@ namespace Saucers
                                                         ordinanceDir[i] = new Vector2(currentGamePadState[i].ThumbSticks.Right.X / currentGamePadState[i].ThumbSticks.Right.Length(),
                                                             -currentGamePadState[i].ThumbSticks.Right.Y / currentGamePadState[i].ThumbSticks.Right.Length());
                                                         // Each bomb in a volley is fanned by (k - 2) *
-                                                        // thrust radians, so the bomb with k = 2 flies
+                                                        // 0.05 radians, so the bomb with k = 2 flies
                                                         // straight along the stick. Example: with three
                                                         // bombs, k = 0, 1, 2 are offset by -2, -1 and 0
-                                                        // times thrust.
-                                                        float tempRad = (k - 2.0f) * thrust;
+                                                        // times 0.05.
+                                                        float tempRad = (k - 2.0f) * 0.05f;
                                                         float tempAngleB = TurnToFace(player[i].location, player[i].location + ordinanceDir[i], 0.0f, 10.0f);
                                                         tempAngleB += tempRad;
                                                         // A bomb inherits a third of the ship's velocity,
@@ -1126,7 +1125,7 @@ namespace Saucers
                                                         ordinance[i, j].scale = Vector2.One * .5f;
                                                         ordinance[i, j].reCenter(1f);
                                                         ordinance[i, j].setBoundingSphere();
-                                                        ordinance[i, j].animRotation = laserAngle;
+                                                        ordinance[i, j].animRotation = 0.25f;
 
                                                         // The volley ends once the last bomb for this level
                                                         // is placed, or once the slot walk has reached slot
@@ -1282,7 +1281,7 @@ namespace Saucers
                                 {
                                     weapon[i].location = player[i].location + mountingPoint;
                                     if (moon.enemy == i)
-                                        weapon[i].rotation = TurnToFace(weapon[i].location, weapon[i].location + ordinanceDir[i], weapon[i].rotation, thrust);
+                                        weapon[i].rotation = TurnToFace(weapon[i].location, weapon[i].location + ordinanceDir[i], weapon[i].rotation, 0.05f);
                                     else weapon[i].rotation = TurnToFace(weapon[i].location, weapon[i].location + ordinanceDir[i], weapon[i].rotation, 0.15f);
                                     // The angle is only remembered while the stick is pushed, so
                                     // it is kept after release.
@@ -1542,7 +1541,7 @@ namespace Saucers
                             shieldHit[p].mass = 25;
                             shieldHit[p].color = player[p].color;
                             shieldHit[p].animate = AnimType.Blink;
-                            rumbler.vibrate(p, blackholeStartingSpin, 1.0f, 1.0f, useRumble);
+                            rumbler.vibrate(p, 0.3f, 1.0f, 1.0f, useRumble);
                             Cue sound;
                             sound = soundBank.GetCue("explode_03");
                             sound.Play();
@@ -1601,13 +1600,12 @@ namespace Saucers
                     }
                     if (player[p].boundingSphere.Intersects(moon.boundingSphere) && player[p].alive)
                     {
-                        // Moon contact costs 12 energy at most once per immunity window, which
-                        // lasts damageHitPlanetMulti frames. The push-out happens every frame
-                        // regardless.
+                        // Moon contact costs damageHitMoon energy at most once per immunity window,
+                        // which lasts 10 frames. The push-out happens every frame regardless.
                         if (player[p].immune <= 0)
                         {
-                            playerInventory[p].energy -= 12f;
-                            player[p].immune = damageHitPlanetMulti;
+                            playerInventory[p].energy -= damageHitMoon;
+                            player[p].immune = 10;
                             Cue sound;
                             sound = soundBank.GetCue("explode_03");
                             sound.Play();
@@ -1730,8 +1728,8 @@ namespace Saucers
                                 {
                                     // Shots from players (indices 0-3) and from index 8 upward die
                                     // on the planet. Slots 4-7 bounce instead, as does everything
-                                    // when the planet owner is 14 or whirlyPlanet.
-                                    if (planet.owner != 14 && planet.owner != whirlyPlanet && ((i < 4) || (i > 7)))
+                                    // when the planet is the shiny planet or the whirlpool.
+                                    if (planet.owner != shinyPlanet && planet.owner != whirlyPlanet && ((i < 4) || (i > 7)))
                                     {
                                         Cue sound;
                                         sound = soundBank.GetCue("explode_04");
@@ -2122,8 +2120,8 @@ namespace Saucers
                     {
                         if (playerAI[i].immune <= 0)
                         {
-                            playerAIInventory[i].energy -= 12f;
-                            playerAI[i].immune = maxRounds;
+                            playerAIInventory[i].energy -= damageHitMoon;
+                            playerAI[i].immune = 25;
                             Cue sound;
                             sound = soundBank.GetCue("explode_03");
                             sound.Play();
@@ -2143,7 +2141,7 @@ namespace Saucers
                         playerAI[i].location += playerAI[i].velocity;
                         // This is extra damage on top of the 12 already taken, applied every
                         // contact frame without regard to immunity.
-                        playerAIInventory[i].energy -= 12 / AIdamageFactor;
+                        playerAIInventory[i].energy -= damageHitMoon / AIdamageFactor;
                         releaseAIifCaptured(i);
                     }
                 }
@@ -2204,7 +2202,7 @@ namespace Saucers
                         // Immunity is refreshed on every contact frame, so only the first frame of
                         // a planet hit takes damageHitPlanet. The extra damage below still applies
                         // every frame.
-                        playerAI[i].immune = maxRounds;
+                        playerAI[i].immune = 25;
                         Cue sound;
                         sound = soundBank.GetCue("explode_03");
                         sound.Play();
@@ -2240,7 +2238,7 @@ namespace Saucers
                         playerAlien[p].velocity = player[p].velocity * 0.4f;
                         playerAlien[p].terminalVelocity = playerAlien[p].velocity.Length();
                         playerAlien[p].scale = Vector2.One * .85f;
-                        playerAlien[p].animRotation = thrust - 0.03f * random.Next(4);
+                        playerAlien[p].animRotation = 0.05f - 0.03f * random.Next(4);
                         playerAlien[p].mass = 500;
                         // A pet spawns with a 1-in-5 chance, because Next(5) returns 0 to 4 and
                         // only 3 matches.
@@ -2252,7 +2250,7 @@ namespace Saucers
                             playerPet[p].velocity = player[p].velocity * 0.6f;
                             playerPet[p].terminalVelocity = playerPet[p].velocity.Length();
                             playerPet[p].scale = Vector2.One * .85f;
-                            playerPet[p].animRotation = thrust - 0.03f * random.Next(4);
+                            playerPet[p].animRotation = 0.05f - 0.03f * random.Next(4);
                             playerPet[p].mass = 400;
                         }
                         if (player[p].captured)
