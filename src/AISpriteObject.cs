@@ -151,7 +151,7 @@ namespace Saucers
         public void steeringAvoid(SpriteObject pusher, int weight)
         {
             float angle;
-            angle = (float)Game1.TurnToFace(location, pusher.location, 0, 10.0f);
+            angle = Game1.TurnToFace(location, pusher.location, 0, 10.0f);
             Vector2 steeringForce;
             steeringForce = new Vector2((float)Math.Cos(angle), (float)Math.Sin(angle));
             // Heavier pushers or a smaller weight push harder; a weight of zero divides by zero.
@@ -209,7 +209,7 @@ namespace Saucers
             }
 
             float angle;
-            angle = (float)Game1.TurnToFace(location, puller.location, 0, 10.0f);
+            angle = Game1.TurnToFace(location, puller.location, 0, 10.0f);
             Vector2 steeringForce;
             steeringForce = new Vector2((float)Math.Cos(angle), (float)Math.Sin(angle));
             float testRange;

@@ -992,15 +992,15 @@ namespace Saucers
 
             // The third part of each spec is always zero.
             playerSpecs = new Vector3[9];
-            playerSpecs[0] = new Vector3(100, 121, (int)0);
-            playerSpecs[1] = new Vector3(108, 104, (int)0);
-            playerSpecs[2] = new Vector3(93, 131, (int)0);
-            playerSpecs[3] = new Vector3(100, 94, (int)0);
-            playerSpecs[4] = new Vector3(91, 109, (int)0);
-            playerSpecs[5] = new Vector3(87, 103, (int)0);
-            playerSpecs[6] = new Vector3(105, 106, (int)0);
-            playerSpecs[7] = new Vector3(101, 103, (int)0);
-            playerSpecs[8] = new Vector3(81, 104, (int)0);
+            playerSpecs[0] = new Vector3(100, 121, 0);
+            playerSpecs[1] = new Vector3(108, 104, 0);
+            playerSpecs[2] = new Vector3(93, 131, 0);
+            playerSpecs[3] = new Vector3(100, 94, 0);
+            playerSpecs[4] = new Vector3(91, 109, 0);
+            playerSpecs[5] = new Vector3(87, 103, 0);
+            playerSpecs[6] = new Vector3(105, 106, 0);
+            playerSpecs[7] = new Vector3(101, 103, 0);
+            playerSpecs[8] = new Vector3(81, 104, 0);
 
 
 

@@ -249,7 +249,7 @@ namespace Saucers
                         {
                             // Ships shrink toward the black hole. At distance 100 from 200, the
                             // scale is 0.5 * 0.325 = 0.1625. Outside 200 the scale stays 0.325.
-                            player[j].scale = Vector2.One * ((float)dist.Length() / size) * .325f;
+                            player[j].scale = Vector2.One * (dist.Length() / size) * .325f;
                         }
                         else player[j].scale = Vector2.One * .325f;
                         for (j2 = 0; j2 < 12; j2++)
@@ -267,15 +267,15 @@ namespace Saucers
                         if (playerPet[j].alive)
                         {
                             dist = playerPet[j].location - planet.location;
-                            playerPet[j].scale.X = (float)Math.Min(dist.Length() / size * .85f, .85f);
-                            playerPet[j].scale.Y = (float)Math.Min(dist.Length() / size * .85f, .85f);
+                            playerPet[j].scale.X = Math.Min(dist.Length() / size * .85f, .85f);
+                            playerPet[j].scale.Y = Math.Min(dist.Length() / size * .85f, .85f);
                         }
                         else playerPet[j].scale = Vector2.One * .85f;
                         if (playerAlien[j].alive)
                         {
                             dist = playerAlien[j].location - planet.location;
-                            playerAlien[j].scale.X = (float)Math.Min(dist.Length() / size * .85f, .85f);
-                            playerAlien[j].scale.Y = (float)Math.Min(dist.Length() / size * .85f, .85f);
+                            playerAlien[j].scale.X = Math.Min(dist.Length() / size * .85f, .85f);
+                            playerAlien[j].scale.Y = Math.Min(dist.Length() / size * .85f, .85f);
                         }
                         else playerAlien[j].scale = Vector2.One * .85f;
                     }

@@ -199,16 +199,14 @@ namespace Saucers
         {
             // Pull is a fixed step toward the puller, mass divided by weight, regardless of
             // distance. With mass 1 and weight 100, velocity changes by 0.01 per call.
-            float getangletopin = (float)Game1.TurnToFace(location, puller.location, 0, 10);
+            float getangletopin = Game1.TurnToFace(location, puller.location, 0, 10);
             Vector2 Seek = new Vector2((float)Math.Cos(getangletopin), (float)Math.Sin(getangletopin));
-            // The mass is cast to float first, so a mass smaller than weight still gives a
-            // fractional step instead of zero.
-            velocity += (float)puller.mass / weight * Seek;
+            velocity += puller.mass / weight * Seek;
         }
 
         public void addGravity(BoundingSphere puller, int weight, int mass)
         {
-            float getangletopin = (float)Game1.TurnToFace(location, new Vector2(puller.Center.X, puller.Center.Y), 0, 10);
+            float getangletopin = Game1.TurnToFace(location, new Vector2(puller.Center.X, puller.Center.Y), 0, 10);
             Vector2 Seek = new Vector2((float)Math.Cos(getangletopin), (float)Math.Sin(getangletopin));
             velocity += (float)mass / weight * Seek;
         }
@@ -265,7 +263,7 @@ namespace Saucers
                         {
                             dir = rate;
                         }
-                        animScale = Vector2.One * (float)(frame * pulseSize);
+                        animScale = Vector2.One * frame * pulseSize;
                     }
                     break;
                 case AnimType.Wobble:
@@ -283,7 +281,7 @@ namespace Saucers
                         {
                             dir = rate;
                         }
-                        animRotation = (float)(frame * wobbleSize);
+                        animRotation = frame * wobbleSize;
                     }
                     break;
                 case AnimType.Blink:
@@ -328,7 +326,7 @@ namespace Saucers
                         }
                         if (frame > 0)
                         {
-                            animScale = Vector2.One * (float)(frame * pulseSize);
+                            animScale = Vector2.One * frame * pulseSize;
                         }
                     }
                     break;
@@ -451,14 +449,14 @@ namespace Saucers
             // The radius is half the shorter texture side times scale.X. For a 64x48 sprite at
             // scale 0.5, that gives 48*0.5/2 = 12. Only scale.X is used, so a non-uniform scale is
             // ignored.
-            boundingSphere = new BoundingSphere(center, (float)(Math.Min(this.sprite.Height, this.sprite.Width) * scale.X / 2));
+            boundingSphere = new BoundingSphere(center, Math.Min(this.sprite.Height, this.sprite.Width) * scale.X / 2);
         }
 
         public void setBoundingSphere(Vector3 center, float scale)
         {
             // The extra scale multiplies the sprite's own scale.X. The given center is used as it
             // is, not offset by location.
-            boundingSphere = new BoundingSphere(center, (float)(Math.Min(this.sprite.Height, this.sprite.Width) * this.scale.X / 2 * scale));
+            boundingSphere = new BoundingSphere(center, Math.Min(this.sprite.Height, this.sprite.Width) * this.scale.X / 2 * scale);
         }
 
         public void setBoundingSphere(Vector3 specs)
