@@ -71,8 +71,8 @@ namespace Saucers
                 laserIcon[icons] = Content.Load<Texture2D>("Images/laser_" + (icons + 1));
             }
             fuelIcon[6] = Content.Load<Texture2D>("Images/fuel_6bar");
-            saucerImage = new Texture2D[9];
-            selectSaucerImage = new Texture2D[9];
+            saucerImage = new Texture2D[maxSelectors];
+            selectSaucerImage = new Texture2D[maxSelectors];
             missile1 = Content.Load<Texture2D>("Images/weapon_missile_ammo_01");
             missile2 = Content.Load<Texture2D>("Images/weapon_missile_ammo_02");
             missileExplosion = Content.Load<Texture2D>("Images/weapon_missile_explode");
@@ -106,8 +106,8 @@ namespace Saucers
             tutorialSaucer = new SpriteObject(Content.Load<Texture2D>("Images/tutorial_saucer"), scale);
             // tutorialScreen is only sized here; just the four pages in tutorial are loaded.
             tutorialScreen = new Texture2D[36];
-            tutorial = new Texture2D[4];
-            for (int tut = 0; tut < 4; tut++)
+            tutorial = new Texture2D[maxTutors];
+            for (int tut = 0; tut < maxTutors; tut++)
             {
                 // The page number is one-based, so index 0 loads page 01 and index 3 loads page
                 // 04.
@@ -203,7 +203,7 @@ namespace Saucers
 
             // The four buy messages are cycled through bubble A, which also begins on
             // speech_bubble_buy_01.
-            bubbleText = new Texture2D[4];
+            bubbleText = new Texture2D[maxBubbles];
             bubbleText[0] = Content.Load<Texture2D>("Images/speech_bubble_buy_01");
             bubbleText[1] = Content.Load<Texture2D>("Images/speech_bubble_buy_02");
             bubbleText[2] = Content.Load<Texture2D>("Images/speech_bubble_buy_03");
@@ -492,7 +492,7 @@ namespace Saucers
             moonSpecs[6] = new Vector3(35, 32, 31);
             moonSpecs[7] = new Vector3(23, 21, 20);
             moonSpecs[8] = new Vector3(33, 33, 31);
-            moonSpecs[9] = new Vector3(23, 50, 22);
+            moonSpecs[earthMoon] = new Vector3(23, 50, 22);
             moonSpecs[10] = new Vector3(24, 24, 22);
             moonSpecs[11] = new Vector3(30, 31, 29);
 
@@ -543,10 +543,10 @@ namespace Saucers
 
             // Forty computer-opponent slots. The same count sizes the AI inventories, specs,
             // weapon levels and shield-hit entries 4 to 43 further down.
-            AIhud = new SpriteObject[40];
-            AI_hudBattery = new SpriteObject[40];
-            playerAISheildLocation = new Vector2[40];
-            for (int count = 0; count < 40; count++)
+            AIhud = new SpriteObject[maxAI];
+            AI_hudBattery = new SpriteObject[maxAI];
+            playerAISheildLocation = new Vector2[maxAI];
+            for (int count = 0; count < maxAI; count++)
             {
                 AIhud[count] = new SpriteObject(scale);
                 AIhud[count].sprite = Content.Load<Texture2D>("Images/hud_battery");
@@ -728,7 +728,7 @@ namespace Saucers
             }
 
             playerInventory = new Inventory[4];
-            playerAIInventory = new Inventory[40];
+            playerAIInventory = new Inventory[maxAI];
             playerIconLocation = new Vector2[4];
             playerSheildLocation = new Vector2[4];
             playerTorpedoLocation = new Vector2[4];
@@ -907,16 +907,16 @@ namespace Saucers
                 }
             }
 
-            selector = new SpriteObject[9];
-            selectorStack = new SpriteObject[9];
-            selectorAlien = new Texture2D[9];
-            selectorPet = new Texture2D[9];
-            selectorAlienBubble = new Texture2D[9];
-            selectorPetBubble = new Texture2D[9];
+            selector = new SpriteObject[maxSelectors];
+            selectorStack = new SpriteObject[maxSelectors];
+            selectorAlien = new Texture2D[maxSelectors];
+            selectorPet = new Texture2D[maxSelectors];
+            selectorAlienBubble = new Texture2D[maxSelectors];
+            selectorPetBubble = new Texture2D[maxSelectors];
             // Slots 0 to 2 are the select art for saucers 4 to 6, and slots 3 to 5 are their
             // locked versions. Index n + 3 is the locked form of n.
             selectorChangeOut = new Texture2D[6];
-            for (int count = 0; count < 9; count++)
+            for (int count = 0; count < maxSelectors; count++)
             {
                 selector[count] = new SpriteObject(scale);
                 selectorStack[count] = new SpriteObject(scale);
@@ -991,7 +991,7 @@ namespace Saucers
             selector[8].mountPoint = new Vector2(81, 14);
 
             // The third part of each spec is always zero.
-            playerSpecs = new Vector3[9];
+            playerSpecs = new Vector3[maxSelectors];
             playerSpecs[0] = new Vector3(100, 121, 0);
             playerSpecs[1] = new Vector3(108, 104, 0);
             playerSpecs[2] = new Vector3(93, 131, 0);
@@ -1005,7 +1005,7 @@ namespace Saucers
 
 
             // Opponent specs are indexed by opponent slot, like playerAI.
-            playerAISpecs = new Vector4[maxAIs];
+            playerAISpecs = new Vector4[maxAI];
 
 
             playerAISpecs[0] = new Vector4(80, 14, 1, 0);
@@ -1055,17 +1055,17 @@ namespace Saucers
             explosion.sprite = saucerExplosion;
             explosion.reCenter();
 
-            for (int count = 0; count < 9; count++)
+            for (int count = 0; count < maxSelectors; count++)
             {
                 selector[count].reCenter(scale);
                 // The select sprites are re-centered before scaling, so their pivot comes from the
                 // unscaled size.
                 selector[count].scale = new Vector2(0.9f, 0.9f) * scale;
             }
-            playerAI = new AISpriteObject[40];
-            playerAIpersonality = new AIPersonality[40];
-            AIWeaponLevels = new Vector3[40];
-            for (int count = 0; count < 40; count++)
+            playerAI = new AISpriteObject[maxAI];
+            playerAIpersonality = new AIPersonality[maxAI];
+            AIWeaponLevels = new Vector3[maxAI];
+            for (int count = 0; count < maxAI; count++)
             {
                 playerAI[count] = new AISpriteObject(scale);
                 playerAIpersonality[count] = new AIPersonality();
@@ -1169,7 +1169,7 @@ namespace Saucers
             playerAI[38].sprite = Content.Load<Texture2D>("Images/computer_25b");
             playerAI[39].sprite = Content.Load<Texture2D>("Images/computer_25c");
 
-            for (int count = 0; count < 40; count++)
+            for (int count = 0; count < maxAI; count++)
             {
                 // Every opponent uses the player saucer scale, 0.325. reCenter runs after scaling
                 // for the same reason as before.
@@ -1274,10 +1274,10 @@ namespace Saucers
             retryTorpWeaponLevel = new int[4];
             shotsFired = new int[4];
             laserSpread = new int[4];
-            AIlaserSpread = new int[40];
-            AIbombWeaponLevel = new int[40];
-            AIlaserWeaponLevel = new int[40];
-            AItorpWeaponLevel = new int[40];
+            AIlaserSpread = new int[maxAI];
+            AIbombWeaponLevel = new int[maxAI];
+            AIlaserWeaponLevel = new int[maxAI];
+            AItorpWeaponLevel = new int[maxAI];
 
             for (int count = 0; count < 4; count++)
             {
@@ -1299,8 +1299,6 @@ namespace Saucers
                 shotsFired[count] = 1;
                 laserSpread[count] = 1;
             }
-            // This loop runs up to maxAI, so maxAI must not be more than 40, the size of these
-            // arrays.
             for (int count = 0; count < maxAI; count++)
             {
                 AIbombWeaponLevel[count] = 0;

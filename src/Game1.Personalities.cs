@@ -20,7 +20,7 @@ using System.IO.IsolatedStorage;
             // run before them.
             int i;
             //sets message arrival range
-            for (i = 0; i < maxAIs; i++) playerAIpersonality[i].arrivalRange = 2;
+            for (i = 0; i < maxAI; i++) playerAIpersonality[i].arrivalRange = 2;
 
             //fighter behaviors and stats
             playerAIpersonality[0].closeBehavior = AIPersonality.BehaviorType.fireTorps;

@@ -103,7 +103,7 @@ namespace Saucers
                 digits[4, 1].location = new Vector2(roundSign.location.X + (244 - roundSign.center.X) * (1 + roundSign.animScale.X),
                     roundSign.location.Y + (39 - roundSign.center.Y));
                 int n;
-                for (n = 0; n < 40; n++)
+                for (n = 0; n < maxAI; n++)
                 {
                     if (!playerAI[n].stunned)
                     {
@@ -142,13 +142,13 @@ namespace Saucers
                         // Wide, soft separation applies only to saucers that are not stunned. The
                         // tight, strong separation below always applies, so stunned saucers still
                         // cannot overlap.
-                        for (i = 0; i < 40; i++)
+                        for (i = 0; i < maxAI; i++)
                         {
                             if ((i != n) && playerAI[i].alive)
                                 playerAI[n].steeringSeparation(playerAI[i], 400, 0.02f);
                         }
                     }
-                    for (i = 0; i < 40; i++)
+                    for (i = 0; i < maxAI; i++)
                     {
                         if ((i != n) && playerAI[i].alive)
                             playerAI[n].steeringSeparation(playerAI[i], (int)playerAI[n].boundingSphere.Radius * 2 + 20, 8.0f);
@@ -314,7 +314,7 @@ namespace Saucers
                         moon.velocity = Vector2.Zero;
                     }
                 }
-                for (i = 0; i < 40; i++)
+                for (i = 0; i < maxAI; i++)
                 {
                     if (playerAI[i].alive)
                     {
@@ -512,7 +512,7 @@ namespace Saucers
                         torpWeaponLevel[j] = 1;
                     lastTorpWeaponLevel[j] = torpWeaponLevel[j];
                 }
-                for (i = 0; i < 40; i++)
+                for (i = 0; i < maxAI; i++)
                 {
                     playerAIInventory[i].lastEnergyLevel = playerAIInventory[i].energyLevel;
                     playerAIInventory[i].energyLevel = (int)(playerAIInventory[i].energy / playerAI[i].batteryLevelSize);
@@ -531,7 +531,7 @@ namespace Saucers
                     else if (player[j].location.Y < edge)
                         player[j].velocity.Y = bounce;
                 }
-                for (i = 0; i < 40; i++)
+                for (i = 0; i < maxAI; i++)
                 {
                     if (playerAI[i].alive)
                         constrainAIToScreen(playerAI[i]);
@@ -555,14 +555,14 @@ namespace Saucers
                     player[j].setBoundingSphere((int)(195 * player[j].scale.X));
 
                 }
-                for (i = 0; i < 40; i++)
+                for (i = 0; i < maxAI; i++)
                 {
                     playerAI[i].rotation = -MathHelper.PiOver2 + TurnToFace(playerAI[i].location, planet.location, playerAI[i].rotation, 180f);
                 }
                 resetPlanetBoundingSphere(planet);
                 resetMoonBoundingSphere(moon);
                 int l2;
-                for (i = 0; i < 40; i++)
+                for (i = 0; i < maxAI; i++)
                 {
                     // Stun and capture timers count down each frame. On stun timeout the blink
                     // stops unless the ship is in a black hole.
@@ -1210,14 +1210,14 @@ namespace Saucers
                                         if (deathRayOn[i])
                                         {
                                             weapon[i].sprite = Content.Load<Texture2D>("Images/weapon_death_ray");
-                                            for (p = 0; p < 7; p++)
+                                            for (p = 0; p < maxDRZone; p++)
                                                 drZone[i, p].turnOn(i, p);
                                         }
                                         else
                                         {
                                             weapon[i].sprite = Content.Load<Texture2D>("Images/weapon_death_ray_01");
                                             disruptDeathRay(i);
-                                            for (p = 0; p < 7; p++)
+                                            for (p = 0; p < maxDRZone; p++)
                                                 drZone[i, p].turnOff();
                                         }
                                         // The ray direction mirrors the stick's X and is doubled
@@ -1257,7 +1257,7 @@ namespace Saucers
                         {
                             weapon[i].sprite = Content.Load<Texture2D>("Images/weapon_death_ray_01");
                             disruptDeathRay(i);
-                            for (p = 0; p < 7; p++)
+                            for (p = 0; p < maxDRZone; p++)
                                 drZone[i, p].turnOff();
                             weapon[i].rotation = player[i].rotation + deathRayAngle[i];
                         }
@@ -1293,7 +1293,7 @@ namespace Saucers
                                     // weapon's rotated axis from the mount point. This puts them
                                     // along the drawn beam, not at the ship centre.
                                     Vector2 drTempLocation = player[i].location + mountingPoint + RotateVector2(new Vector2(-105.5f, 0), weapon[i].rotation + 0.008f, Vector2.Zero);
-                                    for (p = 0; p < 7; p++)
+                                    for (p = 0; p < maxDRZone; p++)
                                         drZone[i, p].update(drTempLocation);
                                 }
                                 break;
@@ -1301,7 +1301,7 @@ namespace Saucers
                     }
                 }
                 Vector2 hudStart = new Vector2(223, 289);
-                for (i = 0; i < 40; i++)
+                for (i = 0; i < maxAI; i++)
                 {
                     // playerAISpecs holds each saucer's mount point in sprite space.
                     mountingPoint.X = playerAISpecs[i].X;
@@ -1324,7 +1324,7 @@ namespace Saucers
                         AI_hudBattery[i].alive = false;
                     }
                 }
-                for (i = 0; i < 40; i++)
+                for (i = 0; i < maxAI; i++)
                 {
                     // A player death re-shows every AI battery HUD for one frame.
                     if (playerAIInventory[i].lastEnergyLevel != playerAIInventory[i].energyLevel || playerJustDied)
@@ -1365,12 +1365,12 @@ namespace Saucers
                     if (player[i].stunned == true)
                     {
                         disruptDeathRay(i);
-                        for (shotsFire2 = 0; shotsFire2 < 7; shotsFire2++)
+                        for (shotsFire2 = 0; shotsFire2 < maxDRZone; shotsFire2++)
                             drZone[i, shotsFire2].turnOff();
                     }
                     else if ((player[i].weaponType == WeaponType.DeathRay) && deathRayOn[i])
                     {
-                        for (shotsFire2 = 0; shotsFire2 < 7; shotsFire2++)
+                        for (shotsFire2 = 0; shotsFire2 < maxDRZone; shotsFire2++)
                         {
                             if (!drZone[i, shotsFire2].isActive)
                                 drZone[i, shotsFire2].turnOn(i, shotsFire2);
@@ -1819,7 +1819,7 @@ namespace Saucers
                         // up are the computers' own shots, fired from inside the shooter's sphere.
                         if (ordinance[i, j].alive && i < 8)
                         {
-                            for (k = 0; k < 40; k++)
+                            for (k = 0; k < maxAI; k++)
                             {
                                 if (ordinance[i, j].boundingSphere.Intersects(playerAI[k].boundingSphere) && (playerAI[k].alive))
                                 {
@@ -1871,7 +1871,7 @@ namespace Saucers
                     {
                         for (p = 0; p < 4; p++)
                         {
-                            for (k = 0; k < 7; k++)
+                            for (k = 0; k < maxDRZone; k++)
                             {
                                 // A ship is captured only by an active, empty, big zone of a lit
                                 // ray. The target must be alive, not immune, not already held and
@@ -1907,9 +1907,9 @@ namespace Saucers
                                 }
                             }
                         }
-                        for (p = 0; p < 40; p++)
+                        for (p = 0; p < maxAI; p++)
                         {
-                            for (k = 0; k < 7; k++)
+                            for (k = 0; k < maxDRZone; k++)
                             {
                                 if (drZone[i, k].bSphere.Intersects(playerAI[p].boundingSphere) && drZone[i, k].isActive && drZone[i, k].isEmpty
                                     && drZone[i, k].bigZone && deathRayOn[i] && playerAI[p].alive && playerAI[p].immune <= 0
@@ -1975,7 +1975,7 @@ namespace Saucers
                                         break;
                                     }
                                 }
-                                for (k = 0; k < 7; k++)
+                                for (k = 0; k < maxDRZone; k++)
                                 {
                                     if (drZone[i, k].bSphere.Intersects(playerPet[p].boundingSphere) && drZone[i, k].isActive && drZone[i, k].isEmpty
                                         && deathRayOn[i] && playerPet[p].alive && playerPet[p].immune <= 0
@@ -2043,7 +2043,7 @@ namespace Saucers
                             {
                                 for (p = 0; p < 4; p++)
                                 {
-                                    for (k = 0; k < 7; k++)
+                                    for (k = 0; k < maxDRZone; k++)
                                     {
                                         if (drZone[i, k].bSphere.Intersects(ordinance[k3 + 4, k2].boundingSphere) && drZone[i, k].isActive && drZone[i, k].isEmpty
                                             && deathRayOn[i] && ordinance[k3 + 4, k2].alive && ordinance[k3 + 4, k2].immune <= 0
@@ -2072,7 +2072,7 @@ namespace Saucers
                 }
                 for (p = 0; p < 4; p++)
                 {
-                    for (i = 0; i < 40; i++)
+                    for (i = 0; i < maxAI; i++)
                     {
                         if (playerAI[i].alive && player[p].boundingSphere.Intersects(playerAI[i].boundingSphere) && player[p].alive)
                         {
@@ -2114,7 +2114,7 @@ namespace Saucers
                         }
                     }
                 }
-                for (i = 0; i < 40; i++)
+                for (i = 0; i < maxAI; i++)
                 {
                     if (playerAI[i].boundingSphere.Intersects(moon.boundingSphere) && playerAI[i].alive)
                     {
@@ -2191,7 +2191,7 @@ namespace Saucers
                         }
                     }
                 }
-                for (i = 0; i < 40; i++)
+                for (i = 0; i < maxAI; i++)
                 {
                     if (playerAI[i].alive && playerAI[i].boundingSphere.Intersects(planet.boundingSphere))
                     {
@@ -2334,7 +2334,7 @@ namespace Saucers
                     }
                     else shieldHit[p + 4].alive = false;
                 }
-                for (p = 0; p < 40; p++)
+                for (p = 0; p < maxAI; p++)
                 {
                     if (playerAI[p].alive)
                         aiAlive = true;
@@ -2367,7 +2367,7 @@ namespace Saucers
                             laserReflect[p, p2].animateObject();
                     }
                 }
-                for (i = 0; i < 40; i++)
+                for (i = 0; i < maxAI; i++)
                 {
                     // Growing AI saucers animate with their own step settings.
                     if (playerAI[i].animate == AnimType.Grow)

@@ -73,7 +73,7 @@ namespace Saucers
             }
             if (row < 8)
             {
-                for (p = 0; p < 40; p++)
+                for (p = 0; p < maxAI; p++)
                 {
                     rayDist3 = beam.ray.Intersects(playerAI[p].boundingSphere);
                     if (playerAI[p].alive && rayDist3 < beam.scale.X)
