@@ -779,11 +779,11 @@ namespace Saucers
             playerBomb = new SpriteObject[4, 6];
             for (int count = 0; count < 4; count++)
             {
-                for (int max = 0; max < 6; max++)
+                for (int level = 0; level < 6; level++)
                 {
-                    playerTorpedo[count, max] = new SpriteObject(scale);
-                    playerLaser[count, max] = new SpriteObject(scale);
-                    playerBomb[count, max] = new SpriteObject(scale);
+                    playerTorpedo[count, level] = new SpriteObject(scale);
+                    playerLaser[count, level] = new SpriteObject(scale);
+                    playerBomb[count, level] = new SpriteObject(scale);
                 }
             }
             playerScore = new SpriteObject[4];
@@ -832,16 +832,16 @@ namespace Saucers
 
             for (int count = 0; count < 4; count++)
             {
-                for (int max = 0; max < 6; max++)
+                for (int level = 0; level < 6; level++)
                 {
                     // The level files are one-based, so index 0 loads photon_1, laser_1 and
                     // phase_1.
-                    playerTorpedo[count, max].sprite = Content.Load<Texture2D>("Images/photon_" + (max + 1));
-                    playerLaser[count, max].sprite = Content.Load<Texture2D>("Images/laser_" + (max + 1));
-                    playerBomb[count, max].sprite = Content.Load<Texture2D>("Images/phase_" + (max + 1));
-                    playerTorpedo[count, max].reCenter(scale);
-                    playerLaser[count, max].reCenter(scale);
-                    playerBomb[count, max].reCenter(scale);
+                    playerTorpedo[count, level].sprite = Content.Load<Texture2D>("Images/photon_" + (level + 1));
+                    playerLaser[count, level].sprite = Content.Load<Texture2D>("Images/laser_" + (level + 1));
+                    playerBomb[count, level].sprite = Content.Load<Texture2D>("Images/phase_" + (level + 1));
+                    playerTorpedo[count, level].reCenter(scale);
+                    playerLaser[count, level].reCenter(scale);
+                    playerBomb[count, level].reCenter(scale);
                 }
             }
 
@@ -893,17 +893,17 @@ namespace Saucers
                 playerSheild[count].scale = new Vector2(0.6f, 0.6f) * scale;
                 playerIcon[count].reCenter(scale);
                 playerSheild[count].reCenter(scale);
-                for (int max = 0; max < 6; max++)
+                for (int level = 0; level < 6; level++)
                 {
                     // The level sprites were centered at their old scale above. They are centered
                     // again now that the scale has changed.
-                    playerTorpedo[count, max].scale = new Vector2(0.6f, 0.6f) * scale;
-                    playerLaser[count, max].scale = new Vector2(0.6f, 0.6f) * scale;
-                    playerBomb[count, max].scale = new Vector2(0.6f, 0.6f) * scale;
+                    playerTorpedo[count, level].scale = new Vector2(0.6f, 0.6f) * scale;
+                    playerLaser[count, level].scale = new Vector2(0.6f, 0.6f) * scale;
+                    playerBomb[count, level].scale = new Vector2(0.6f, 0.6f) * scale;
 
-                    playerTorpedo[count, max].reCenter(scale);
-                    playerLaser[count, max].reCenter(scale);
-                    playerBomb[count, max].reCenter(scale);
+                    playerTorpedo[count, level].reCenter(scale);
+                    playerLaser[count, level].reCenter(scale);
+                    playerBomb[count, level].reCenter(scale);
                 }
             }
 

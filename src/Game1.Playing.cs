@@ -561,7 +561,7 @@ namespace Saucers
                 }
                 resetPlanetBoundingSphere(planet);
                 resetMoonBoundingSphere(moon);
-                int l2;
+                int capturingZone;
                 for (i = 0; i < maxAI; i++)
                 {
                     // Stun and capture timers count down each frame. On stun timeout the blink
@@ -582,8 +582,8 @@ namespace Saucers
                         if (playerAI[i].captured && !playerAI[i].grown)
                         {
                             j = playerAI[i].enemy;
-                            l2 = playerAI[i].capturedByZone;
-                            drZone[j, l2].release(playerAI[i]);
+                            capturingZone = playerAI[i].capturedByZone;
+                            drZone[j, capturingZone].release(playerAI[i]);
                         }
                     }
                     playerAI[i].immune--;
@@ -1358,22 +1358,22 @@ namespace Saucers
                 }
                 playerJustDied = false;
 
-                int shotsFire2;
+                int zone;
                 for (i = 0; i < 4; i++)
                 {
                     // A stunned player loses the ray's hold at once.
                     if (player[i].stunned == true)
                     {
                         disruptDeathRay(i);
-                        for (shotsFire2 = 0; shotsFire2 < maxDRZone; shotsFire2++)
-                            drZone[i, shotsFire2].turnOff();
+                        for (zone = 0; zone < maxDRZone; zone++)
+                            drZone[i, zone].turnOff();
                     }
                     else if ((player[i].weaponType == WeaponType.DeathRay) && deathRayOn[i])
                     {
-                        for (shotsFire2 = 0; shotsFire2 < maxDRZone; shotsFire2++)
+                        for (zone = 0; zone < maxDRZone; zone++)
                         {
-                            if (!drZone[i, shotsFire2].isActive)
-                                drZone[i, shotsFire2].turnOn(i, shotsFire2);
+                            if (!drZone[i, zone].isActive)
+                                drZone[i, zone].turnOn(i, zone);
                         }
                     }
                 }
@@ -2221,9 +2221,9 @@ namespace Saucers
                     }
                 }
 
-                int z;
+                int sidesAlive;
                 bool aiAlive;
-                z = 0; aiAlive = false;
+                sidesAlive = 0; aiAlive = false;
                 for (p = 0; p < 4; p++)
                 {
                     // When a player's energy runs out, their ship becomes an alien at 40% of its
@@ -2322,7 +2322,7 @@ namespace Saucers
                         playerInventory[p].energyLevel = (int)(playerInventory[p].energy / player[p].batteryLevelSize);
                     }
                     if (player[p].alive)
-                        z++;
+                        sidesAlive++;
                     if (shieldHit[p].mass > 0)
                     {
                         shieldHit[p].animateObject();
@@ -2339,13 +2339,13 @@ namespace Saucers
                     if (playerAI[p].alive)
                         aiAlive = true;
                 }
-                // z counts living players, plus 1 if any AI saucer lives. z == 1 after adding the
-                // AI therefore means no player is left and the AI side won.
+                // sidesAlive counts living players, plus 1 if any AI saucer lives. A count of 1 after
+                // adding the AI therefore means no player is left and the AI side won.
                 AIwon = false;
                 if (aiAlive)
                 {
-                    z++;
-                    if (z == 1)
+                    sidesAlive++;
+                    if (sidesAlive == 1)
                         AIwon = true;
                 }
                 for (i = 0; i < maxStars; i++)
@@ -2391,7 +2391,7 @@ namespace Saucers
                 roundSign.animateObject();
                 // The round ends once at most one side remains. After an AI win there are 30
                 // seconds to choose retry or restart; otherwise the round ends after 3 seconds.
-                if (z < 2)
+                if (sidesAlive < 2)
                 {
                     if (!endRoundTimer.Running && !endRoundTimer.Expired)
                     {
@@ -2422,7 +2422,7 @@ namespace Saucers
                 else { messageStart.alive = false; messageAI.alive = false; }
 
                 // Retry is only offered after an AI win, once the end timer has run a moment.
-                if (z < 2 && AIwon && endRoundTimer.Delta > 0.02f)
+                if (sidesAlive < 2 && AIwon && endRoundTimer.Delta > 0.02f)
                 {
                     for (p = 0; p < 4; p++)
                     {
@@ -2457,11 +2457,11 @@ namespace Saucers
                 }
                 // In a single-player game, a round with no living player ends at once without
                 // waiting for the end timer.
-                if (numPlayers == 1 && z < 1)
+                if (numPlayers == 1 && sidesAlive < 1)
                 {
                     advanceRound(gametime);
                 }
-                if (z < 2)
+                if (sidesAlive < 2)
                 {
                     for (p = 0; p < 4; p++)
                     {
