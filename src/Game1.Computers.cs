@@ -49,18 +49,7 @@ namespace Saucers
                     new Vector2((float)random.NextDouble() - 0.5f, (float)random.NextDouble() - 0.5f);
                 playerAI[ai].laserRotation = TurnToFace(playerAI[ai].location + mountingPoint, playerAI[ai].laserTargetLoc, 0.0f, 10.0f);
                 playerAI[ai].aimingVector = new Vector2((float)Math.Cos(playerAI[ai].laserRotation), (float)Math.Sin(playerAI[ai].laserRotation));
-                for (j = 0; j < AIlaserSpread[ai]; j++)
-                {
-                    laser[i, j].bounced = false;
-                    laserReflect[i, j].alive = false;
-                    laserReflect[i, j].animate = AnimType.Blink;
-                    laserReflect[i, j].scale.Y = .2f;
-                    laserReflect[i, j].scale.X += 40;
-                    if (laserReflect[i, j].scale.X > 50)
-                        laserReflect[i, j].scale.X = .1f;
-                    laser[i, j].location = playerAI[ai].location + mountingPoint;
-                    laser[i, j].rotation = playerAI[ai].laserRotation;
-                }
+                readyLaserBeams(i, AIlaserSpread[ai], playerAI[ai].location + mountingPoint);
                 for (j = 0; j < AIlaserSpread[ai]; j++)
                 {
                     fireLaser(i, j, laser[i, j], false, false);

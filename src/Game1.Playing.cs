@@ -1154,20 +1154,7 @@ namespace Saucers
                                         playerInventory[i].laserPower = minLaserPower;
                                         laserWeaponLevel[i] = 1;
                                     }
-                                    for (j = 0; j < laserSpread[i]; j++)
-                                    {
-                                        laser[i, j].bounced = false;
-                                        laserReflect[i, j].alive = false;
-                                        laserReflect[i, j].animate = AnimType.Blink;
-                                        laserReflect[i, j].scale.Y = .2f;
-                                        // The reflect flash alternates width each shot: 0.1 →
-                                        // 40.1, then past 50 back to 0.1.
-                                        laserReflect[i, j].scale.X += 40;
-                                        if (laserReflect[i, j].scale.X > 50)
-                                            laserReflect[i, j].scale.X = .1f;
-                                        laser[i, j].location = player[i].location + mountingPoint;
-
-                                    }
+                                    readyLaserBeams(i, laserSpread[i], player[i].location + mountingPoint);
                                     for (j = 0; j < laserSpread[i]; j++)
                                     {
                                         fireLaser(i, j, laser[i, j], true, false);

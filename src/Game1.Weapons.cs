@@ -9,6 +9,25 @@ namespace Saucers
     {
         // The player's laser and death ray.
 
+        // Before a shot each beam of the row starts at the mount point, unbounced, with its
+        // reflection dark.
+        private void readyLaserBeams(int row, int spread, Vector2 from)
+        {
+            for (int j = 0; j < spread; j++)
+            {
+                laser[row, j].bounced = false;
+                laserReflect[row, j].alive = false;
+                laserReflect[row, j].animate = AnimType.Blink;
+                laserReflect[row, j].scale.Y = .2f;
+                // The reflect flash alternates width each shot: 0.1 → 40.1, then past 50
+                // back to 0.1.
+                laserReflect[row, j].scale.X += 40;
+                if (laserReflect[row, j].scale.X > 50)
+                    laserReflect[row, j].scale.X = .1f;
+                laser[row, j].location = from;
+            }
+        }
+
         private void fireLaser(int row, int segment, SpriteObject beam, bool aimByStick, bool reflected)
         {
             // Rows 0-3 are the players' beams. Rows 8 and up belong to computer row - 8, and its
